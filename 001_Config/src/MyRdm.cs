@@ -17,6 +17,16 @@ namespace Config
         public static ulong duid = 0xffffffffffff;
         public static ulong suid = 0x5aa7ffffffff;
 
+        // E1.20 (RDM) command classes, parameter ids and the DMX null start code.
+        public const byte DMX_START_CODE = 0x00;
+        public const byte RC_DISCOVERY_COMMAND = 0x10;
+        public const byte RC_GET_COMMAND = 0x20;
+        public const ushort E120_DISC_UNIQUE_BRANCH = 0x0001;
+        public const ushort E120_DISC_MUTE = 0x0002;
+        public const ushort E120_DISC_UN_MUTE = 0x0003;
+        public const ushort E120_DEVICE_INFO = 0x0060;
+        public const ushort E120_SOFTWARE_VERSION_LABEL = 0x00C0;
+
         /// <summary>
         /// Size of a widget frame wrapping an RDM packet with len data bytes: the 26 RDM bytes plus
         /// 7 framing bytes. For len 4, 30 + 7 = 37.

@@ -46,5 +46,9 @@ namespace Config
         { 
             sta &= ~ista;
         }
+        public bool hasSta(DRV_STATE ista)
+        {
+            return (sta & (uint)ista) == (uint)ista;
+        }
     }
 }

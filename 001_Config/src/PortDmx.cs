@@ -353,7 +353,7 @@ namespace Config
             byte[] txcnf = new byte[8];
             byte[] txbuf = new byte[32];
             byte txstart, txlen;
-            uint cmd;
+            byte cmd;
             int ret;
             if (devIsNotReady())
             {

@@ -122,7 +122,16 @@ namespace Config
         STA_SET_ALL_WAIT = (1 << 7),
         STA_SET_ALL_START = (1 << 8),
         STA_SET_ALL_END = (1 << 9),
-        
+        // The NFC auto-set cycle of FormMain runs on the same states that MyCmd sets and tests.
+        WRITE_APP_READY = STA_SET_ALL_WAIT,
+        WRITE_APP_READY_ACK = STA_SET_ALL_START,
+        WRITE_APP_END = STA_SET_ALL_END,
+        msk_autoset = STA_SET_ALL_END,
+        sta_wrok = (1 << 10),
+        sta_wrnok = (1 << 11),
+        sta_id512 = (1 << 12),
+        sta_RunCmd = (1 << 13),
+        sta_endRunCmd = (1 << 14),
     }
     /// <summary>
     /// Lower and upper bounds for DMX timing settings, kept as pairs per setting. Keep each MIN no
@@ -732,5 +741,71 @@ namespace Config
         /// With no header, transmit data begins at the header address itself.
         /// </summary>
         TX_NFC_DATA_ADDR = TX_NFC_HEADER_ADDR,
+    }
+    /// <summary>
+    /// Labels of the DMX/RDM adapter's 0x7e ... 0xe7 frames.
+    /// </summary>
+    public enum LABEL_MSG : byte
+    {
+        LABEL_REC_DMX_PACKET = 5,
+        LABEL_SEND_RDM_PACKET_REQ = 7,
+        LABEL_REC_DMX_PACKET_ON_CHANGE = 8,
+        LABEL_SEND_RDM_DISCOVERY_REQ = 11,
+        LABEL_ASCII_REQ = 12,
+    }
+    public enum app_timer_mode
+    {
+        TIMER_DISCOVERY_START,
+        TIMER_DISCOVERY_CONTINU,
+    }
+    /// <summary>
+    /// Bit flags of MyRdmDrv.sta.
+    /// </summary>
+    public enum DRV_STATE : uint
+    {
+        DRV_IN_LINE = (1 << 0),
+        DRV_IS_NEW = (1 << 1),
+        DRV_IS_OLD = (1 << 2),
+        DRV_NO_EEPROM = (1 << 3),
+    }
+    public enum DlfwType
+    {
+        DLFW_DRIVER,
+        DLFW_READER,
+    }
+    /// <summary>
+    /// Steps of MyDlfw's bootloader state machine.
+    /// </summary>
+    public enum DlfwSta
+    {
+        STA_INIT,
+        STA_CONNECT,
+        STA_SYNC_PACKNO1,
+        STA_READ_VERSION,
+        STA_READ_DEVICE_ID,
+        STA_READ_CONFIG,
+        STA_SYNC_PACKNO2,
+        STA_ERASE_ALL,
+        STA_WRITE_CONFIG,
+        STA_TX_FIRST_APROM,
+        STA_TX_NEXT_APROM,
+        STA_TX_LAST_APROM,
+        STA_RUN_APROM,
+        STA_OK,
+        STA_ERROR,
+    }
+    /// <summary>
+    /// Commands of the ATE link (MyATES); the values are the bits runATECmd tests.
+    /// </summary>
+    public enum cmdDir : int
+    {
+        CMD_ADJIM = 2,
+        CMD_ADJVM = 4,
+        CMD_ADJPWM = 8,
+        CMD_SETPARA = 16,
+        CMD_OUT = 32,
+        CMD_READPARA = 64,
+        CMD_SETMODE = 128,
+        CMD_DCPWM = 256,
     }
 }

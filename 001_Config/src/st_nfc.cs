@@ -8,7 +8,7 @@ namespace Config
     public struct st_nfc
     {
         public UInt64 uid64;
-        public int sta;
+        public enum_state sta;
         public int rxlen;
         public int txlen;
         public byte[] rxbuf;

@@ -71,7 +71,7 @@ namespace Config
             {
                 this.md = md;
                 md.initDlfw(serialPort1);
-                tdlfw = DlfwType.DRV;
+                tdlfw = DlfwType.DLFW_DRIVER;
             }
         }
 
@@ -81,7 +81,7 @@ namespace Config
             {
                 this.nfc = nfc;
                 nfc.initDlfw(serialPort1);
-                tdlfw = DlfwType.NFC;
+                tdlfw = DlfwType.DLFW_READER;
             }
         }
 
@@ -91,11 +91,11 @@ namespace Config
         /// </summary>
         internal bool dlfw(ref int p)
         {
-            if (md != null && tdlfw == DlfwType.DRV)
+            if (md != null && tdlfw == DlfwType.DLFW_DRIVER)
             {
                 return md.dlfw(ref p);
             }
-            else if (nfc != null && tdlfw == DlfwType.NFC)
+            else if (nfc != null && tdlfw == DlfwType.DLFW_READER)
             {
                 return nfc.dlfw(ref p);
             }
@@ -105,12 +105,12 @@ namespace Config
 
         internal bool isNewDrvFW()
         {
-            return (tdlfw == DlfwType.DRV);
+            return (tdlfw == DlfwType.DLFW_DRIVER);
         }
 
         internal bool isNewReaderFW()
         {
-            return (tdlfw == DlfwType.NFC);
+            return (tdlfw == DlfwType.DLFW_READER);
         }
     }
 }
