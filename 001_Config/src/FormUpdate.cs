@@ -35,7 +35,8 @@ namespace Config
             }
             ApplyResource();
             bexit = getNewUI();
-            Close();
+            // Closed once shown: Mono can't close a form inside its Load.
+            BeginInvoke(new MethodInvoker(Close));
         }
 
         private void ApplyResource()

@@ -154,7 +154,10 @@ namespace Config
             {
                 return p;
             }
-            return new Parts();
+            p = new Parts();
+            // A record without its own group fields takes the defaults that parse gives them.
+            p.parse(new string[] { "", "", "0", "8", "", "" });
+            return p;
         }
 
         public static void setPart(Parts p)
@@ -271,19 +274,26 @@ namespace Config
         }
 
         /// <summary>
-        /// Sends the login; with no answer the login is refused (sta 2).
+        /// Sends the login and returns the server's record; a refused or unanswered login marks
+        /// the part itself refused (sta 2).
         /// </summary>
         public static Parts slogin(Parts part)
         {
+            Parts p = null;
             string s = post(part.Json());
             try
             {
-                if (s != null) return fromJson<Parts>(s);
+                if (s != null) p = fromJson<Parts>(s);
             }
             catch (Exception)
             {
             }
-            return new Parts(2, part.hkey);
+            if (p == null || p.check_state(2u))
+            {
+                part.sta = 2;
+                return part;
+            }
+            return p;
         }
 
         /// <summary>
