@@ -131,7 +131,7 @@ namespace Config
 
         public static string getdatadir()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory + "data" + Path.DirectorySeparatorChar;
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(dir);
             return dir;
         }

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using Config;
 using Xunit;
 
@@ -8,6 +10,9 @@ namespace ConfigTests
 {
     public class ConfigCmdTests
     {
+        const string Uid = "E0040150A1B2C3D4"; // the uid of stubs/nfc_reader.py's tag
+        static readonly byte[] A0 = Frame(0xA0, 0x17, 1, 2, 3), A4 = Frame(0xA4, 0x17), Other = Frame(0xA3, 0x05, 7, 7);
+
         // A cfg file: 8-byte header (UI version, driver version, model id, port number), then
         // frames each followed by a port byte.
         internal static byte[] Frame(byte c1, byte c2, params byte[] payload)
@@ -28,18 +33,90 @@ namespace ConfigTests
             return ms.ToArray();
         }
 
-        internal static string Run(string args, string registry = null)
+        // A driver's A3 01 frame: 29 payload bytes, model id at 4-5, driver version at 16.
+        static byte[] A301(byte verDrv, ushort model, byte fill)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "ConfigCmd.exe " + args);
+            byte[] p = Enumerable.Repeat(fill, 29).ToArray();
+            p[4] = (byte)(model >> 8); p[5] = (byte)model; p[16] = verDrv;
+            return Frame(0xA3, 0x01, p);
+        }
+
+        // A 512-byte tag memory holding the given frames from byte 0 and, if given, the frames
+        // written from block 0x48 (byte 288) on.
+        static byte[] Tag(byte[][] frames, params byte[][] from288)
+        {
+            byte[] tag = new byte[512];
+            frames.SelectMany(f => f).ToArray().CopyTo(tag, 0);
+            from288.SelectMany(f => f).ToArray().CopyTo(tag, 288);
+            return tag;
+        }
+
+        // With a tag memory file, ConfigCmd runs through stubs/start-nfc-reader.sh with the
+        // stand-in reader holding that tag.
+        internal static string Run(string args, string registry = null, string tag = null)
+        {
+            ProcessStartInfo psi = tag == null ? new ProcessStartInfo("mono", "ConfigCmd.exe " + args)
+                : new ProcessStartInfo("sh", VendorServer.Root + "/stubs/start-nfc-reader.sh " + tag + " timeout 50 mono ConfigCmd.exe " + args);
             psi.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = registry ?? Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
             using (Process p = Process.Start(psi))
             {
-                string s = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(60000));
-                return s;
+                Task<string> s = p.StandardOutput.ReadToEndAsync();
+                bool exited = p.WaitForExit(60000);
+                if (!exited) p.Kill();
+                Assert.True(exited);
+                return s.Result;
+            }
+        }
+
+        static (string output, byte[] tag) RunOnReader(byte[] cfg, byte[] tag)
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            File.WriteAllBytes(Path.Combine(dir, "tag"), tag);
+            File.WriteAllBytes(Path.Combine(dir, "x.cfg"), cfg);
+            string output = Run(Path.Combine(dir, "x.cfg"), tag: Path.Combine(dir, "tag"));
+            return (output, File.ReadAllBytes(Path.Combine(dir, "tag")));
+        }
+
+        [Fact]
+        public void WritesTheCfgFramesFromBlock48AndItsA301FrameInPlaceOfTheTags()
+        {
+            // Frames other than A3 01 go from block 0x48 on; the A3 01 frame replaces the tag's own.
+            byte[] a301 = A301(0x25, 0x0102, 0x11);
+            var r = RunOnReader(Cfg(0x25, 0x0102, A0, A4, a301), Tag(new[] { Other, A301(0x25, 0x0102, 0) }));
+            Assert.Equal("OK " + Uid + "\n", r.output);
+            Assert.Equal(Tag(new[] { Other, a301 }, A0, A4), r.tag);
+        }
+
+        [Theory]
+        [InlineData(0x26, 0x0102)]
+        [InlineData(0x25, 0x0103)]
+        public void ACfgForAnotherDriverVersionOrModelLeavesTheTagAlone(int verDrv, int model)
+        {
+            byte[] tag = Tag(new[] { A301(0x25, 0x0102, 0) });
+            var r = RunOnReader(Cfg((byte)verDrv, (ushort)model, A0, A4, A301((byte)verDrv, (ushort)model, 0x11)), tag);
+            Assert.Equal("ER " + Uid + "\n", r.output);
+            Assert.Equal(tag, r.tag);
+        }
+
+        [Fact]
+        public void WithTheBlankTagLicenceAnA301FrameIsAppendedAfterTheTagsFrames()
+        {
+            // Licence bit 0x200000: a tag without an A3 01 frame is taken, as driver version 0, model 0.
+            // ConfigCmd reads the part record from data/ beside it, the tests' own.
+            MyUtil.setPart(new Parts(0, "k") { jobs = 0x200000 });
+            try
+            {
+                byte[] a301 = A301(0, 0, 0x11);
+                var r = RunOnReader(Cfg(0, 0, A0, A4, a301), Tag(new[] { Other }));
+                Assert.Equal("OK " + Uid + "\n", r.output);
+                Assert.Equal(Tag(new[] { Other, a301 }, A0, A4), r.tag);
+            }
+            finally
+            {
+                File.Delete(MyUtil.getdatadir() + "part");
             }
         }
 
