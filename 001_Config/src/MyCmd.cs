@@ -128,6 +128,8 @@ namespace Config
 		private bool bcheckdt = false;
 
 		public List<PortDali> ldali;
+		// The DALI dim level picked by a Pi/Pf calibration step (MyKpi, MyKpf).
+		public byte dali_dim;
 		public Parts ipart;
 		public ArrayList lmodel;
 

@@ -573,7 +573,7 @@ namespace Config
                     if (null == nfc)
                     {
                         comStr = comboBox1.Text;
-                        nfc = new PortNfc(this.iCmd, MfRs, this.ipart, this.gbdebug, this.MyStr.serialPortKey, this.gbfinddrv);
+                        nfc = new PortNfc(this.iCmd, MfRs, this.ipart, this.gbdebug, MyStr.serialPortKey, this.gbfinddrv);
                         nfc.StartScan(this.nport, comStr);
                         if (!nfc.getNewFW(0, guser))
                         {

@@ -50,7 +50,6 @@ namespace Config
         ArrayList lmod = new ArrayList();
         int max_xh_num = 0;//组合总数量
 
-        public int count_tick = 0;
         public byte last_nbdim = 0;
         public byte last_vsb_dali_val = 0;
 
