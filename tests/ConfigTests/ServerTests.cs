@@ -51,16 +51,24 @@ namespace ConfigTests
         }
 
         /// <summary>
-        /// Runs act while closing each message box it opens; returns the texts of those boxes.
+        /// Runs act while closing each message box it opens (returning their texts) and handing
+        /// every other form it opens, once shown, to dialog.
         /// </summary>
-        public static List<string> Dialogs(Action act)
+        public static List<string> Dialogs(Action act, Action<Form> dialog = null)
         {
             List<string> texts = new List<string>();
+            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             Timer t = new Timer { Interval = 100 };
             t.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Visible).ToList())
                 {
+                    if (!f.GetType().Name.Contains("MessageBox"))
+                    {
+                        before.Add(f);
+                        dialog?.Invoke(f);
+                        continue;
+                    }
                     for (Type ty = f.GetType(); ty != typeof(Form); ty = ty.BaseType)
                         texts.AddRange(ty.GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(fi => fi.FieldType == typeof(string)).Select(fi => (string)fi.GetValue(f)).Where(v => v != null));
                     f.Close();
