@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for a serial NFC reader (the "SP" reader that MyComR and MyNFC talk to, 115200 8N1)
-with one tag lying on it. It opens a pseudo-terminal and answers the reader protocol from the
-tag it keeps; nothing is canned.
+with a tag lying on it. It opens a pseudo-terminal and answers the reader protocol from the tag
+it keeps; nothing is canned.
 
 Frames both ways: 3A c1 c2 n payload[n] cs 0D 0A, cs = (c1+c2+n+sum(payload)) & 0xFF. Requests
 may be followed by a port byte, which is skipped (bytes before a 3A are dropped). Key = the
@@ -14,7 +14,13 @@ may be followed by a port byte, which is skipped (bytes before a 3A are dropped)
   A9 06 / A7 06             the same on its dynamic registers, 0 at start; bit 0 of reg 13
                             (mailbox on) would come from a driver wired to the tag, none here,
                             so MyNFC takes it as a plain memory tag
+The reboot command 3A A7 01 01 01 AA 0D 0A (PortNfc.reboot) gets no answer: the reader goes into
+its bootloader (bootloader.py: device id --boot-id, version --boot-version, the image kept in the
+file --fw, TAG.fw by default) until that is told to run.
 A request for another uid or with a wrong key, and a read out of range, get no answer.
+
+With several TAG files the first lies on the reader; each SIGUSR1 takes it off and puts the next
+one on (after the last, none: inventory answers no uid). Tag i has the uid --uid + i.
 
 The tag memory is the file TAG (written back after every block write, before the answer). A
 missing TAG is created: 512 bytes starting with an A3 01 frame (29-byte payload, bytes 4-5 model
@@ -22,9 +28,11 @@ id, byte 16 driver version, from --model and --drv). With --registry DIR the pty
 Mono's file registry under DIR (HKLM\\Hardware\\DeviceMap\\SerialComm, for MONO_REGISTRY_PATH).
 It prints the pty's path once ready and runs until --timeout seconds pass or its parent ends.
 
-Usage: nfc_reader.py TAG [--uid HEX16] [--registry DIR] [--timeout S] [--drv N] [--model N]
+Usage: nfc_reader.py TAG [TAG...] [--uid HEX16] [--registry DIR] [--timeout S] [--drv N]
+                     [--model N] [--fw FILE] [--boot-id HEX] [--boot-version N]
 """
-import argparse, os, select, time, tty
+import argparse, os, select, signal, time, tty
+from bootloader import Bootloader
 
 KEY = bytes.fromhex("00000000A55A4567")
 NAME = b"NFC stand-in reader Fw V1.2"
@@ -69,10 +77,6 @@ class Tag:
         os.replace(self.path + ".new", self.path)
 
     def answer(self, c1, c2, p):
-        if c1 == 0xA9 and c2 in (0x01, 0x02):
-            if p != KEY:
-                return None
-            return frame(0xAA, 0x01, NAME) if c2 == 0x01 else frame(0xAA, 0x02, self.uid)
         if c1 not in (0xA9, 0xA7) or len(p) < 11 or p[:8] != self.uid:
             return None
         mem = self.mem if c2 == 0x03 else self.regs.get(c2)
@@ -91,6 +95,15 @@ class Tag:
         return frame(0xA8, c2, p[:10] + b"\x00")
 
 
+def answer(tag, c1, c2, p):
+    """The reader's answer to a request, with tag (or None) on it."""
+    if c1 == 0xA9 and c2 in (0x01, 0x02):
+        if p != KEY:
+            return None
+        return frame(0xAA, 0x01, NAME) if c2 == 0x01 else frame(0xAA, 0x02, tag.uid if tag else b"")
+    return tag.answer(c1, c2, p) if tag else None
+
+
 def list_in_registry(root, path):
     d = os.path.join(root, "LocalMachine", "hardware", "devicemap", "serialcomm")
     os.makedirs(d, exist_ok=True)
@@ -100,27 +113,41 @@ def list_in_registry(root, path):
 
 def main():
     ap = argparse.ArgumentParser()
-    ap.add_argument("tag")
+    ap.add_argument("tags", nargs="+")
     ap.add_argument("--uid", default="E0040150A1B2C3D4")
     ap.add_argument("--registry")
     ap.add_argument("--timeout", type=float, default=600)
     ap.add_argument("--drv", type=lambda s: int(s, 0), default=0x25)
     ap.add_argument("--model", type=lambda s: int(s, 0), default=0x0102)
+    ap.add_argument("--fw")
+    ap.add_argument("--boot-id", type=lambda s: int(s, 16), default=0xA55A0103)
+    ap.add_argument("--boot-version", type=lambda s: int(s, 0), default=0x10)
     a = ap.parse_args()
-    tag = Tag(a.tag, bytes.fromhex(a.uid), a.drv, a.model)
+    uid = int(a.uid, 16)
+    tags = [Tag(t, (uid + i).to_bytes(8, "big"), a.drv, a.model) for i, t in enumerate(a.tags)]
+    tags.append(None)
+    signal.signal(signal.SIGUSR1, lambda *_: tags.pop(0) if tags[0] else None)
     master, slave = os.openpty()  # the slave stays open here too, so the master never sees EIO
     tty.setraw(slave)
     path = os.ttyname(slave)
     if a.registry:
         list_in_registry(a.registry, path)
     print(path, flush=True)
-    parent, end, buf = os.getppid(), time.monotonic() + a.timeout, bytearray()
+    parent, end, buf, boot = os.getppid(), time.monotonic() + a.timeout, bytearray(), None
     while time.monotonic() < end and os.getppid() == parent:
         if not select.select([master], [], [], 0.5)[0]:
             continue
-        buf += os.read(master, 4096)
+        data = os.read(master, 4096)
+        if boot and boot.running:
+            os.write(master, boot.feed(data))
+            continue
+        buf += data
         for c1, c2, p in frames(buf):
-            reply = tag.answer(c1, c2, p)
+            if (c1, c2, p) == (0xA7, 0x01, b"\x01"):
+                boot = Bootloader(a.fw or a.tags[0] + ".fw", a.boot_id, a.boot_version, False)
+                buf.clear()
+                break
+            reply = answer(tags[0], c1, c2, p)
             if reply:
                 os.write(master, reply)
 

@@ -516,14 +516,16 @@ namespace Config
                         }
                         else if (ndlfw == DlfwType.DLFW_READER)
                         {
-                            // A reader whose id does not match stays in this state and repeats the
-                            // read on the next call.
+                            // A reader whose id does not match ends the update, as a version
+                            // mismatch does.
                             if (m_deviceId == STM103_UID)
                             {
                                 m_StartAddr = 0x08004000;
                                 m_EndAddr = m_StartAddr;
                                 dlfwSta = DlfwSta.STA_SYNC_PACKNO2;
                             }
+                            else
+                                dlfwSta = DlfwSta.STA_ERROR;
                         }
                     }
                     break;
