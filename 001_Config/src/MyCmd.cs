@@ -2189,7 +2189,7 @@ namespace Config
 					// Times are minutes counted from the first picker's value; for example, 1020
 					// gives that base plus 17 hours.
 					tdt = minDT.AddMinutes(uint_data1);
-					this.midnight.Text = tdt.ToShortTimeString();
+					this.midnight.Value = tdt;
 					i = buf2val(buf, i, 1, out uint_data1);
 					if (uint_data1 >= TimType.Items.Count)
 					{ 

@@ -442,15 +442,15 @@ namespace Config
 			if (!this.bfinddrv) return true;
 			byte offset, txlen;
 			this.iCmd.set_cmd(162, 1, 0, (byte[])null, txbuf, out offset, out txlen, this.portNo);
-			// Handshake command 162 is sent without its last byte. The reply must hold the echo
-			// (':',162,1) at 0 and a ':',163,1 frame at offset txlen.
+			// Handshake command 162 is sent without its last byte, the port byte. The reply must
+			// hold the echo (':',162,1) at 0 and a ':',163,1 frame right after it, at txlen - 1.
 			len = this.tx2rx(txbuf, offset, (byte)(txlen - 1), true, true, rxbuf);
 			if (len > txlen + 7)
 			{
 				ret = 0;
 				if (rxbuf[ret] == 58 && rxbuf[ret + 1] == 162 && rxbuf[ret + 2] == 1)
 				{
-					ret = (int)txlen;
+					ret = (int)txlen - 1;
 					if (rxbuf[ret] == 58 && rxbuf[ret + 1] == 163 && rxbuf[ret + 2] == 1)
 					{
 						int cmd = this.iCmd.command(rxbuf, ret, this.portNo);
@@ -502,8 +502,8 @@ namespace Config
 		}
 
 		/// <summary>
-		/// Called once per tick. read_time_out counts up toward read_time_count; when they meet, a
-		/// failed result is shown and the command is cleared. If read_time_count is 0 or less, it
+		/// Called once per tick. read_time_count counts up toward read_time_out; when they meet, a
+		/// failed result is shown and the command is cleared. If read_time_out is 0 or less, it
 		/// never times out.
 		/// </summary>
 		public bool checkCmdTimeout()
@@ -535,8 +535,8 @@ namespace Config
 		public void initCmdTimeout(int cmd, int retry)
 		{
 			this.send_cmd = cmd;
-			this.read_time_count = retry;
-			this.read_time_out = 0;
+			this.read_time_count = 0;
+			this.read_time_out = retry;
 			return;
 		}
 

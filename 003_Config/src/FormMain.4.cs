@@ -977,7 +977,7 @@ private void bt_scanport_Click(object sender, EventArgs e)
                                 PortCom port = (PortCom)comport;
                                 if (port.portName.Equals(key))
                                 {
-                                    port.Open(key);
+                                    port.StartScan(port.portNo, port.name);
                                     break;
                                 }
                             }

@@ -221,6 +221,7 @@ namespace Config
                     {   
                         PortCom p=lcom[i];
                         resetPort(p.portName);
+                        MyNames.del(p.name);
                         p.ClosePort();
                         p.Close();
                         nport--;
