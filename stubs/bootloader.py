@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the bootloader of the LED drivers and of the serial NFC reader: the device side
-of MyDlfw's protocol. A device stand-in switches into it (nfc_reader.py after the reboot command
-PortNfc.reboot sends); alone it runs on a pseudo-terminal as a device held in its bootloader.
+of MyDlfw's protocol. A device stand-in switches into it: nfc_reader.py after the reboot command
+PortNfc.reboot sends, driver.py when started held in its bootloader (--boot).
 It answers from its own state (device id, version, config words, packet index, image); nothing
 is canned.
 
@@ -20,10 +20,8 @@ the request's 64 bytes come back first, 80 bytes in all, as on a driver's line (
 80 bytes from a driver and takes the last 16 as the reply).
 The image written is kept in the file IMAGE, written back after each program request, from the
 start address on.
-
-Usage: bootloader.py IMAGE [--id HEX] [--version N] [--echo] [--timeout S]
 """
-import argparse, os, select, struct, time, tty
+import os, struct
 
 ERASED = 0xFFFFFFFF
 
@@ -84,24 +82,3 @@ class Bootloader:
         self.index = (self.index + 2) & ERASED
         return (req if self.echo else b"") + reply
 
-
-def main():
-    ap = argparse.ArgumentParser()
-    ap.add_argument("image")
-    ap.add_argument("--id", type=lambda s: int(s, 16), default=0x00B05720)
-    ap.add_argument("--version", type=lambda s: int(s, 0), default=0x11)
-    ap.add_argument("--echo", action="store_true")
-    ap.add_argument("--timeout", type=float, default=600)
-    a = ap.parse_args()
-    boot = Bootloader(a.image, a.id, a.version, a.echo)
-    master, slave = os.openpty()  # the slave stays open here too, so the master never sees EIO
-    tty.setraw(slave)
-    print(os.ttyname(slave), flush=True)
-    parent, end = os.getppid(), time.monotonic() + a.timeout
-    while time.monotonic() < end and os.getppid() == parent:
-        if select.select([master], [], [], 0.5)[0]:
-            os.write(master, boot.feed(os.read(master, 4096)))
-
-
-if __name__ == "__main__":
-    main()

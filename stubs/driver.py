@@ -17,10 +17,14 @@ Data file: "info" holds the fields of the A3 01 payload (INFO, big-endian number
 other A3 payloads and "nb" the 3B and 36 ones (keyed by the request, e.g. "3A05"), in hex.
 With --registry DIR the pty is listed in Mono's file registry under DIR as DRV0. It prints the pty's path once ready and runs until --timeout
 seconds pass or its parent ends.
+With --boot IMAGE the driver starts held in its bootloader (bootloader.py, at 4800 on its line,
+with the echo), which keeps the image written in IMAGE; after the run command it is the driver.
 
-Usage: driver.py [--data FILE] [--registry DIR] [--timeout S]
+Usage: driver.py [--data FILE] [--registry DIR] [--timeout S] [--boot IMAGE [--boot-id HEX]
+                 [--boot-version N]]
 """
 import argparse, json, os, select, time, tty
+from bootloader import Bootloader
 from nfc_reader import frame, frames
 
 # The A3 01 payload as command() reads it, and the two writes that set its fields (set_para,
@@ -92,13 +96,16 @@ def list_in_registry(root, path):
         f.write('<values>\n<value name="DRV0"\ntype="string">%s</value>\n</values>\n' % path)
 
 
-def serve(master, device, end, parent):
-    """Echoes what comes in and hands each frame to device (another mode may take its place)."""
+def serve(master, device, end, parent, boot=None):
+    """Echoes what comes in and hands each frame to device, or all to the bootloader while it runs."""
     buf = bytearray()
     while time.monotonic() < end and os.getppid() == parent:
         if not select.select([master], [], [], 0.5)[0]:
             continue
         data = os.read(master, 4096)
+        if boot and boot.running:
+            os.write(master, boot.feed(data))
+            continue
         os.write(master, data)  # the echo of the single-wire link
         buf += data
         for c1, c2, p in frames(buf):
@@ -113,7 +120,11 @@ def main():
     ap.add_argument("--data", default=os.path.join(os.path.dirname(os.path.abspath(__file__)), "driver.json"))
     ap.add_argument("--registry")
     ap.add_argument("--timeout", type=float, default=600)
+    ap.add_argument("--boot")
+    ap.add_argument("--boot-id", type=lambda s: int(s, 16), default=0x00B05720)
+    ap.add_argument("--boot-version", type=lambda s: int(s, 0), default=0x11)
     a = ap.parse_args()
+    boot = Bootloader(a.boot, a.boot_id, a.boot_version, True) if a.boot else None
     with open(a.data) as f:
         device = Driver(json.load(f))
     master, slave = os.openpty()  # the slave stays open here too, so the master never sees EIO
@@ -122,7 +133,7 @@ def main():
     if a.registry:
         list_in_registry(a.registry, path)
     print(path, flush=True)
-    serve(master, device, time.monotonic() + a.timeout, os.getppid())
+    serve(master, device, time.monotonic() + a.timeout, os.getppid(), boot)
 
 
 if __name__ == "__main__":

@@ -14,8 +14,8 @@ using G = gui::Config;
 namespace ConfigTests
 {
     /// <summary>
-    /// Firmware updates through MyDlfw's bootloader protocol, against stubs/bootloader.py: the
-    /// driver's held in its bootloader on its own pty, the reader's behind stubs/nfc_reader.py.
+    /// Firmware updates through MyDlfw's bootloader protocol, against the bootloaders of the
+    /// stand-ins: stubs/driver.py held in its bootloader, and stubs/nfc_reader.py's.
     /// </summary>
     public class DlfwTests : IClassFixture<VendorServer>
     {
@@ -41,15 +41,15 @@ namespace ConfigTests
 
         [Theory]
         [InlineData("", true)]
-        [InlineData("--version 0x12", false)]
-        [InlineData("--id 00B05721", false)]
+        [InlineData("--boot-version 0x12", false)]
+        [InlineData("--boot-id 00B05721", false)]
         public void DriverFirmwareIsWrittenThroughTheBootloader(string boot, bool ok)
         {
             // A driver held in its bootloader is not found by the scan: its port is picked from
             // the list of serial ports, with the model (hwid nda102_11: bootloader 0x11) and the
             // driver's firmware version 1.1 given; the server has 1.2.
             string image = Path.Combine(dir, "drv.bin");
-            using (StandIn drv = new StandIn("drvboot", "bootloader.py", image + " --echo --timeout 60 " + boot))
+            using (StandIn drv = new StandIn("drvboot", "driver.py", "--boot " + image + " --timeout 60 " + boot))
             {
                 G.FormMain fm = GuiTests.Open(Jobs);
                 try
@@ -167,7 +167,7 @@ namespace ConfigTests
             // The driver's size is the low 15 bits of config word 1 (here 0x400 bytes); the image
             // is sent without its 16-byte trailer.
             string image = Path.Combine(dir, "drv.bin");
-            using (StandIn drv = new StandIn("drvsize", "bootloader.py", image + " --echo --timeout 30"))
+            using (StandIn drv = new StandIn("drvsize", "driver.py", "--boot " + image + " --timeout 30"))
             using (SerialPort sp = new SerialPort(drv.Pty, 4800))
             {
                 G.MyDlfw dl = new G.MyDlfw(sp, new uint[] { 0xF000, 0x400, 0, 0 }, G.DlfwType.DLFW_DRIVER);
