@@ -23,9 +23,9 @@ with the echo), which keeps the image written in IMAGE; after the run command it
 Usage: driver.py [--data FILE] [--registry DIR] [--timeout S] [--boot IMAGE [--boot-id HEX]
                  [--boot-version N]]
 """
-import argparse, json, os, select, time, tty
+import argparse, json, os, select, time
 from bootloader import Bootloader
-from nfc_reader import frame, frames
+from nfc_reader import frame, frames, open_port
 
 # The A3 01 payload as command() reads it, and the two writes that set its fields (set_para,
 # set_ratio in FormMain.3.cs).
@@ -89,13 +89,6 @@ class Driver:
         return None if data is None else frame(c1 + 1, c2, data)
 
 
-def list_in_registry(root, path):
-    d = os.path.join(root, "LocalMachine", "hardware", "devicemap", "serialcomm")
-    os.makedirs(d, exist_ok=True)
-    with open(os.path.join(d, "values.xml"), "w") as f:
-        f.write('<values>\n<value name="DRV0"\ntype="string">%s</value>\n</values>\n' % path)
-
-
 def serve(master, device, end, parent, boot=None):
     """Echoes what comes in and hands each frame to device, or all to the bootloader while it runs."""
     buf = bytearray()
@@ -127,12 +120,7 @@ def main():
     boot = Bootloader(a.boot, a.boot_id, a.boot_version, True) if a.boot else None
     with open(a.data) as f:
         device = Driver(json.load(f))
-    master, slave = os.openpty()  # the slave stays open here too, so the master never sees EIO
-    tty.setraw(slave)
-    path = os.ttyname(slave)
-    if a.registry:
-        list_in_registry(a.registry, path)
-    print(path, flush=True)
+    master = open_port(a.registry, "DRV0")
     serve(master, device, time.monotonic() + a.timeout, os.getppid(), boot)
 
 

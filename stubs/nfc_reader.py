@@ -104,11 +104,19 @@ def answer(tag, c1, c2, p):
     return tag.answer(c1, c2, p) if tag else None
 
 
-def list_in_registry(root, path):
-    d = os.path.join(root, "LocalMachine", "hardware", "devicemap", "serialcomm")
-    os.makedirs(d, exist_ok=True)
-    with open(os.path.join(d, "values.xml"), "w") as f:
-        f.write('<values>\n<value name="NFC0"\ntype="string">%s</value>\n</values>\n' % path)
+def open_port(registry, name):
+    """Opens the pty, lists it as name in Mono's file registry under registry (when given) and
+    prints its path; returns the master side."""
+    master, slave = os.openpty()  # the slave stays open here too, so the master never sees EIO
+    tty.setraw(slave)
+    path = os.ttyname(slave)
+    if registry:
+        d = os.path.join(registry, "LocalMachine", "hardware", "devicemap", "serialcomm")
+        os.makedirs(d, exist_ok=True)
+        with open(os.path.join(d, "values.xml"), "w") as f:
+            f.write('<values>\n<value name="%s"\ntype="string">%s</value>\n</values>\n' % (name, path))
+    print(path, flush=True)
+    return master
 
 
 def main():
@@ -127,12 +135,7 @@ def main():
     tags = [Tag(t, (uid + i).to_bytes(8, "big"), a.drv, a.model) for i, t in enumerate(a.tags)]
     tags.append(None)
     signal.signal(signal.SIGUSR1, lambda *_: tags.pop(0) if tags[0] else None)
-    master, slave = os.openpty()  # the slave stays open here too, so the master never sees EIO
-    tty.setraw(slave)
-    path = os.ttyname(slave)
-    if a.registry:
-        list_in_registry(a.registry, path)
-    print(path, flush=True)
+    master = open_port(a.registry, "NFC0")
     parent, end, buf, boot = os.getppid(), time.monotonic() + a.timeout, bytearray(), None
     while time.monotonic() < end and os.getppid() == parent:
         if not select.select([master], [], [], 0.5)[0]:
