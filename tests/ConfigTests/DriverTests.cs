@@ -8,7 +8,6 @@ using System.IO.Ports;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -57,24 +56,6 @@ namespace ConfigTests
         // DALI, firmware update, debug or service (a past login with those is refused offline).
         static readonly ulong Jobs = new[] { 19, 25, 30, 31, 32, 33, 35, 36, 37, 38, 40, 42, 43, 44, 45, 46, 47, 49, 50, 51, 52, 53, 54, 55, 59, 60, 62 }.Aggregate(0UL, (j, b) => j | 1UL << b);
         public DriverTests(VendorServer server) { G.MyUtil.server = server.Url; }
-
-        // Mono's SerialPort raises no DataReceived event: while the form is open, a thread raises
-        // it for each open port with bytes waiting, as .NET does on a thread of its own.
-        static void Pump(G.FormMain fm)
-        {
-            MethodInfo received = typeof(G.PortCom).GetMethod("serialPort1_DataReceived", BindingFlags.Instance | BindingFlags.NonPublic);
-            while (!fm.IsDisposed)
-            {
-                try
-                {
-                    foreach (G.PortCom pc in Get<List<G.PortCom>>(fm, "lcom").ToList())
-                        if (pc.getSerialPort().IsOpen && pc.getSerialPort().BytesToRead > 0)
-                            received.Invoke(pc, new object[] { pc.getSerialPort(), null });
-                }
-                catch (Exception) { } // a port closing meanwhile
-                System.Threading.Thread.Sleep(5);
-            }
-        }
 
         // Runs the form's timers until done() or the deadline; no message box or exception may come.
         static bool Until(Func<bool> done, int ms = 8000)
@@ -126,7 +107,8 @@ namespace ConfigTests
         static G.FormMain Connected(ulong jobs)
         {
             G.FormMain fm = Open(jobs);
-            new System.Threading.Thread(() => Pump(fm)) { IsBackground = true }.Start();
+            // Mono's SerialPort raises no DataReceived event: the launcher's pump raises it.
+            new System.Threading.Thread(() => Config.MonoLauncher.Pump(fm)) { IsBackground = true }.Start();
             Assert.True(Until(() => Text(fm, "button_connect") == Rs.GetString("Close")));
             return fm;
         }
@@ -245,7 +227,7 @@ namespace ConfigTests
                     Get<NumericUpDown>(fm, "rmin").Value = 20;
                     Get<ComboBox>(fm, "dimtype").SelectedItem = Rs.GetString("AstroDim");
                     // No control is wired to bt_readcfg_Click in FormMain: the test calls it.
-                    MethodInfo load = typeof(G.FormMain).GetMethod("bt_readcfg_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                    System.Reflection.MethodInfo load = typeof(G.FormMain).GetMethod("bt_readcfg_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                     VendorServer.Dialogs(() => load.Invoke(fm, new object[] { null, null }), f => FileDialog(f, cfg));
                     Assert.Equal(8, Num(fm, "rmin"));
                     Assert.Equal(Rs.GetString("Dimming"), Text(fm, "dimtype"));
