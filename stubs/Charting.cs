@@ -23,27 +23,22 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public enum ChartValueType
     {
         Auto,
-        Double,
         Time
     }
 
     public enum DateTimeIntervalType
     {
-        Auto,
         Minutes,
         Hours
     }
 
     public enum IntervalAutoMode
     {
-        FixedCount,
         VariableCount
     }
 
     public enum ChartDashStyle
     {
-        NotSet,
-        Solid,
         Dot
     }
 
@@ -58,11 +53,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public abstract class ChartNamedElement
     {
         public string Name { get; set; }
-
-        public override string ToString()
-        {
-            return Name;
-        }
     }
 
     /// <summary>
@@ -134,7 +124,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public double Interval { get; set; }
         public DateTimeIntervalType IntervalType { get; set; }
         public IntervalAutoMode IntervalAutoMode { get; set; }
-        public ChartDashStyle LineDashStyle { get; set; } = ChartDashStyle.Solid;
+        public ChartDashStyle LineDashStyle { get; set; }
         public bool IsStartedFromZero { get; set; } = true;
         public Grid MajorGrid { get; } = new Grid();
         public Grid MinorGrid { get; } = new Grid { Enabled = false };
@@ -163,11 +153,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class DataPoint
     {
-        public DataPoint()
-        {
-            YValues = new double[1];
-        }
-
         public DataPoint(double xValue, double yValue)
         {
             XValue = xValue;

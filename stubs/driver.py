@@ -23,9 +23,9 @@ with the echo), which keeps the image written in IMAGE; after the run command it
 Usage: driver.py [--data FILE] [--registry DIR] [--timeout S] [--boot IMAGE [--boot-id HEX]
                  [--boot-version N]]
 """
-import argparse, json, os, select, time
+import argparse, json, os
 from bootloader import Bootloader
-from nfc_reader import frame, frames, open_port
+from nfc_reader import frame, open_port, serve
 
 # The A3 01 payload as command() reads it, and the two writes that set its fields (set_para,
 # set_ratio in FormMain.3.cs).
@@ -77,6 +77,7 @@ class Driver:
         return self.regs.get(c2)
 
     def answer(self, c1, c2, p):
+        print("rx %02X %02X %s" % (c1, c2, p.hex().upper()), flush=True)
         if c1 == 0xA0:
             self.write(c2, p)
             return frame(0xA1, c2, b"\x55")
@@ -87,25 +88,6 @@ class Driver:
             return frame(0x3D, 0x00, b"\x55")
         data = self.nb.get(c1 << 8 | c2) if c1 in (0x3A, 0x35) and not p else None
         return None if data is None else frame(c1 + 1, c2, data)
-
-
-def serve(master, device, end, parent, boot=None):
-    """Echoes what comes in and hands each frame to device, or all to the bootloader while it runs."""
-    buf = bytearray()
-    while time.monotonic() < end and os.getppid() == parent:
-        if not select.select([master], [], [], 0.5)[0]:
-            continue
-        data = os.read(master, 4096)
-        if boot and boot.running:
-            os.write(master, boot.feed(data))
-            continue
-        os.write(master, data)  # the echo of the single-wire link
-        buf += data
-        for c1, c2, p in frames(buf):
-            print("rx %02X %02X %s" % (c1, c2, p.hex().upper()), flush=True)
-            reply = device.answer(c1, c2, p)
-            if reply:
-                os.write(master, reply)
 
 
 def main():
@@ -120,8 +102,7 @@ def main():
     boot = Bootloader(a.boot, a.boot_id, a.boot_version, True) if a.boot else None
     with open(a.data) as f:
         device = Driver(json.load(f))
-    master = open_port(a.registry, "DRV0")
-    serve(master, device, time.monotonic() + a.timeout, os.getppid(), boot)
+    serve(open_port(a.registry, "DRV0"), device.answer, a.timeout, boot, True)
 
 
 if __name__ == "__main__":

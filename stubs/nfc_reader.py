@@ -119,6 +119,31 @@ def open_port(registry, name):
     return master
 
 
+def serve(master, answer, timeout, boot=None, echo=False):
+    """Runs the line until timeout seconds pass or the parent ends: each frame that comes in goes
+    to answer(c1, c2, p) and its reply goes out; a Bootloader as reply, like boot, takes every
+    byte while it runs. With echo every byte comes back first (a driver's single wire)."""
+    parent, end, buf = os.getppid(), time.monotonic() + timeout, bytearray()
+    while time.monotonic() < end and os.getppid() == parent:
+        if not select.select([master], [], [], 0.5)[0]:
+            continue
+        data = os.read(master, 4096)
+        if boot and boot.running:
+            os.write(master, boot.feed(data))
+            continue
+        if echo:
+            os.write(master, data)
+        buf += data
+        for c1, c2, p in frames(buf):
+            reply = answer(c1, c2, p)
+            if isinstance(reply, Bootloader):
+                boot = reply
+                buf.clear()
+                break
+            if reply:
+                os.write(master, reply)
+
+
 def main():
     ap = argparse.ArgumentParser()
     ap.add_argument("tags", nargs="+")
@@ -135,24 +160,13 @@ def main():
     tags = [Tag(t, (uid + i).to_bytes(8, "big"), a.drv, a.model) for i, t in enumerate(a.tags)]
     tags.append(None)
     signal.signal(signal.SIGUSR1, lambda *_: tags.pop(0) if tags[0] else None)
-    master = open_port(a.registry, "NFC0")
-    parent, end, buf, boot = os.getppid(), time.monotonic() + a.timeout, bytearray(), None
-    while time.monotonic() < end and os.getppid() == parent:
-        if not select.select([master], [], [], 0.5)[0]:
-            continue
-        data = os.read(master, 4096)
-        if boot and boot.running:
-            os.write(master, boot.feed(data))
-            continue
-        buf += data
-        for c1, c2, p in frames(buf):
-            if (c1, c2, p) == (0xA7, 0x01, b"\x01"):
-                boot = Bootloader(a.fw or a.tags[0] + ".fw", a.boot_id, a.boot_version, False)
-                buf.clear()
-                break
-            reply = answer(tags[0], c1, c2, p)
-            if reply:
-                os.write(master, reply)
+
+    def reply(c1, c2, p):
+        if (c1, c2, p) == (0xA7, 0x01, b"\x01"):
+            return Bootloader(a.fw or a.tags[0] + ".fw", a.boot_id, a.boot_version, False)
+        return answer(tags[0], c1, c2, p)
+
+    serve(open_port(a.registry, "NFC0"), reply, a.timeout)
 
 
 if __name__ == "__main__":

@@ -1140,10 +1140,9 @@ namespace Config
 		public void initCmdTimeout(int cmd, int retry)
 		{
 			send_cmd = cmd;
-			// retry goes into the counter, and the timeout limit is set to 0. The counting branch
-			// in checkCmdTimeout then only runs once read_time_out is raised elsewhere.
-			read_time_count = retry;
-			read_time_out = 0;
+			// retry is the number of checkCmdTimeout calls allowed before the command fails.
+			read_time_count = 0;
+			read_time_out = retry;
 		}
 
 		public bool getNewFW(int x, string guser)

@@ -48,6 +48,7 @@ namespace Config
             this.button_read_p = new System.Windows.Forms.Button();
             this.button_set_p = new System.Windows.Forms.Button();
             this.bt_savecfg = new System.Windows.Forms.Button();
+            this.bt_readcfg = new System.Windows.Forms.Button();
             this.maxRio1 = new System.Windows.Forms.NumericUpDown();
             this.chart_power = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.label107 = new System.Windows.Forms.Label();
@@ -735,6 +736,7 @@ namespace Config
             this.groupBox_current_settings.Controls.Add(this.button_read_p);
             this.groupBox_current_settings.Controls.Add(this.button_set_p);
             this.groupBox_current_settings.Controls.Add(this.bt_savecfg);
+            this.groupBox_current_settings.Controls.Add(this.bt_readcfg);
             this.groupBox_current_settings.Location = new System.Drawing.Point(7, 40);
             this.groupBox_current_settings.Name = "groupBox_current_settings";
             this.groupBox_current_settings.Size = new System.Drawing.Size(400, 264);
@@ -1028,13 +1030,24 @@ namespace Config
             // bt_savecfg
             // 
             this.bt_savecfg.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.bt_savecfg.Location = new System.Drawing.Point(254, 218);
+            this.bt_savecfg.Location = new System.Drawing.Point(325, 218);
             this.bt_savecfg.Name = "bt_savecfg";
-            this.bt_savecfg.Size = new System.Drawing.Size(136, 25);
+            this.bt_savecfg.Size = new System.Drawing.Size(65, 25);
             this.bt_savecfg.TabIndex = 26;
             this.bt_savecfg.Text = "Save cfg";
             this.bt_savecfg.UseVisualStyleBackColor = true;
             this.bt_savecfg.Click += new System.EventHandler(this.bt_savecfg_Click);
+            // 
+            // bt_readcfg
+            // 
+            this.bt_readcfg.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.bt_readcfg.Location = new System.Drawing.Point(254, 218);
+            this.bt_readcfg.Name = "bt_readcfg";
+            this.bt_readcfg.Size = new System.Drawing.Size(65, 25);
+            this.bt_readcfg.TabIndex = 27;
+            this.bt_readcfg.Text = "Load cfg";
+            this.bt_readcfg.UseVisualStyleBackColor = true;
+            this.bt_readcfg.Click += new System.EventHandler(this.bt_readcfg_Click);
             // 
             // maxRio1
             // 
@@ -2482,6 +2495,7 @@ namespace Config
         private System.Windows.Forms.Button button_read_p;
         private System.Windows.Forms.Button button_set_p;
         private System.Windows.Forms.Button bt_savecfg;
+        private System.Windows.Forms.Button bt_readcfg;
         private System.Windows.Forms.NumericUpDown maxRio1;
         private System.Windows.Forms.DataVisualization.Charting.Chart chart_power;
         private System.Windows.Forms.Label label107;

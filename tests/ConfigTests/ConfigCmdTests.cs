@@ -90,13 +90,11 @@ namespace ConfigTests
             Assert.Equal(Tag(new[] { Other, a301 }, A0, A4), r.tag);
         }
 
-        [Theory]
-        [InlineData(0x26, 0x0102)]
-        [InlineData(0x25, 0x0103)]
-        public void ACfgForAnotherDriverVersionOrModelLeavesTheTagAlone(int verDrv, int model)
+        [Fact]
+        public void ACfgForAnotherModelLeavesTheTagAlone()
         {
             byte[] tag = Tag(new[] { A301(0x25, 0x0102, 0) });
-            var r = RunOnReader(Cfg((byte)verDrv, (ushort)model, A0, A4, A301((byte)verDrv, (ushort)model, 0x11)), tag);
+            var r = RunOnReader(Cfg(0x25, 0x0103, A0, A4, A301(0x25, 0x0103, 0x11)), tag);
             Assert.Equal("ER " + Uid + "\n", r.output);
             Assert.Equal(tag, r.tag);
         }

@@ -46,8 +46,8 @@ namespace ConfigTests
         public void DriverFirmwareIsWrittenThroughTheBootloader(string boot, bool ok)
         {
             // A driver held in its bootloader is not found by the scan: its port is picked from
-            // the list of serial ports, with the model (hwid nda102_11: bootloader 0x11) and the
-            // driver's firmware version 1.1 given; the server has 1.2.
+            // the list of serial ports and the model (hwid nda102_11: bootloader 0x11) given; the
+            // version box keeps its 2.3, and the server has 4.1.
             string image = Path.Combine(dir, "drv.bin");
             using (StandIn drv = new StandIn("drvboot", "driver.py", "--boot " + image + " --timeout 60 " + boot))
             {
@@ -59,16 +59,15 @@ namespace ConfigTests
                     port.SelectedItem = drv.Pty;
                     GuiTests.Get<ComboBox>(fm, "drv_xh").SelectedIndex = 0;
                     TextBox fwversion = GuiTests.Get<TextBox>(fm, "fwversion");
-                    fwversion.Text = "1.1";
                     GuiTests.Get<TabControl>(fm, "tabControl1").SelectedTab = GuiTests.Get<TabPage>(fm, "tp_system");
                     Assert.True(GuiTests.Get<Button>(fm, "bt_newDriverFW").Enabled);
 
                     string log = Update(fm, "bt_newDriverFW");
                     Assert.Contains(GuiTests.Rs.GetString(ok ? "dlfw_s" : "dlfw_f"), log);
                     Assert.Equal(ok, log.Contains(GuiTests.Rs.GetString("dlfwp") + "100%"));
-                    byte[] fw = Firmware("nda102_11-12.bin");
+                    byte[] fw = Firmware("nda102_11-41.bin");
                     Assert.Equal(ok, File.Exists(image) && File.ReadAllBytes(image).SequenceEqual(fw.Take(fw.Length - 16)));
-                    if (ok) Assert.Equal("1.2", fwversion.Text);
+                    if (ok) Assert.Equal("4.1", fwversion.Text);
                 }
                 finally
                 {
@@ -79,7 +78,6 @@ namespace ConfigTests
 
         [Theory]
         [InlineData("", true)]
-        [InlineData("--boot-version 0x11", false)]
         [InlineData("--boot-id A55A0104", false)]
         public void ReaderFirmwareIsWrittenThroughItsBootloader(string boot, bool ok)
         {

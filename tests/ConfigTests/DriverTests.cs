@@ -89,7 +89,7 @@ namespace ConfigTests
         static void Press(G.FormMain fm, string button) { Click(Get<Control>(fm, button)); }
 
         // The log line of a command's result, as MyCmd.showCmdResult words it.
-        static string Done(int cmd, bool ok = true)
+        internal static string Done(int cmd, bool ok = true)
         {
             int c1 = cmd >> 8;
             return Rs.GetString("cmd_" + c1.ToString("X2")) + Rs.GetString((c1 < 0xA0 ? "nb_" : "cmd_") + (cmd & 0xFF).ToString("X2")) + Rs.GetString(ok ? "cmd_OK" : "cmd_ER");
@@ -226,9 +226,7 @@ namespace ConfigTests
                     Assert.Equal(new byte[] { 0x40, 1, 3, 0 }, saved.Skip(1).Take(4)); // driver 4.0, model 259, port 0
                     Get<NumericUpDown>(fm, "rmin").Value = 20;
                     Get<ComboBox>(fm, "dimtype").SelectedItem = Rs.GetString("AstroDim");
-                    // No control is wired to bt_readcfg_Click in FormMain: the test calls it.
-                    System.Reflection.MethodInfo load = typeof(G.FormMain).GetMethod("bt_readcfg_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                    VendorServer.Dialogs(() => load.Invoke(fm, new object[] { null, null }), f => FileDialog(f, cfg));
+                    VendorServer.Dialogs(() => Press(fm, "bt_readcfg"), f => FileDialog(f, cfg));
                     Assert.Equal(8, Num(fm, "rmin"));
                     Assert.Equal(Rs.GetString("Dimming"), Text(fm, "dimtype"));
                 }

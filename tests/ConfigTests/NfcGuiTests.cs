@@ -29,7 +29,7 @@ namespace ConfigTests
             Registry.LocalMachine.CreateSubKey(@"Hardware\DeviceMap\SerialComm").SetValue(name, Pty);
         }
 
-        public void Signal() { Process.Start("kill", "-USR1 " + p.Id).WaitForExit(); }
+        public void Signal(string signal = "USR1") { Process.Start("kill", "-" + signal + " " + p.Id).WaitForExit(); }
 
         public void Dispose()
         {
@@ -154,6 +154,36 @@ namespace ConfigTests
                     GuiTests.Get<ComboBox>(fm, "dimCurve").SelectedIndex = 0;
                     GuiTests.Click(GuiTests.Get<Button>(fm, "button_set_p"));
                     Assert.True(StandIn.Until(() => Model(File.ReadAllBytes(tag)) == 260, 10));
+                }
+                finally
+                {
+                    fm.Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void AWriteTheReaderLeavesUnansweredFailsAndTheNextGoesThrough()
+        {
+            string tag = Tag("t", 259);
+            using (StandIn reader = new StandIn("nfcgui", "nfc_reader.py", tag + " --timeout 90"))
+            {
+                G.FormMain fm = GuiTests.Open(Jobs);
+                try
+                {
+                    Assert.True(StandIn.Until(() => Port(fm) != null && Port(fm).bFindDrv, 20));
+                    RichTextBox log = GuiTests.Get<RichTextBox>(fm, "richTextBox1");
+                    GuiTests.Get<ComboBox>(fm, "drv_xh").SelectedIndex = 2;
+                    GuiTests.Get<ComboBox>(fm, "dimtype").SelectedIndex = 0;
+                    GuiTests.Get<ComboBox>(fm, "dimCurve").SelectedIndex = 0;
+                    // The A3 01 frame that writes the tag times out while the reader is stopped.
+                    reader.Signal("STOP");
+                    GuiTests.Click(GuiTests.Get<Button>(fm, "button_set_p"));
+                    Assert.True(StandIn.Until(() => log.Text.Contains(DriverTests.Done(0xA017, false)), 30), log.Text);
+                    Assert.Equal(259, Model(File.ReadAllBytes(tag)));
+                    reader.Signal("CONT");
+                    GuiTests.Click(GuiTests.Get<Button>(fm, "button_set_p"));
+                    Assert.True(StandIn.Until(() => Model(File.ReadAllBytes(tag)) == 260, 15), log.Text);
                 }
                 finally
                 {

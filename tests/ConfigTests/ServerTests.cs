@@ -160,9 +160,9 @@ namespace ConfigTests
             Models m = new Models();
             m.hwid = "nda102_11";
             Assert.True(m.getNewFW(11, "BRIVOVIK_"));
-            Assert.Equal(File.ReadAllBytes(Path.Combine(server.Data, "files/nda102_11-12.bin")), m.buf);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(server.Data, "files/nda102_11-41.bin")), m.buf);
             Assert.Equal(0xF000u, m.newConfig[0]);
-            Assert.False(new Models { hwid = "nda102_11" }.getNewFW(12, "BRIVOVIK_"));
+            Assert.False(new Models { hwid = "nda102_11" }.getNewFW(41, "BRIVOVIK_"));
 
             MySW sw = MyUtil.getMySW("BRIVOVIK_nda102_11", 0);
             Assert.NotNull(MyUtil.DownloadBytes(sw.url, sw.md5));
