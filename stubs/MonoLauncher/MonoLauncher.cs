@@ -51,13 +51,14 @@ namespace Config
             MethodInfo raise = typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
             object[] chars = { Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { SerialData.Chars }, null) };
             FieldInfo lcom = fm.GetType().GetField("lcom", BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo port = lcom.FieldType.GetGenericArguments()[0].GetMethod("getSerialPort");
             while (!fm.IsDisposed)
             {
                 try
                 {
                     foreach (object pc in new ArrayList((ICollection)lcom.GetValue(fm)))
                     {
-                        SerialPort sp = (SerialPort)pc.GetType().GetMethod("getSerialPort").Invoke(pc, null);
+                        SerialPort sp = (SerialPort)port.Invoke(pc, null);
                         if (sp.IsOpen && sp.BytesToRead > 0) raise.Invoke(sp, chars);
                     }
                 }
