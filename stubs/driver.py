@@ -27,6 +27,8 @@ import argparse, json, os
 from bootloader import Bootloader
 from nfc_reader import frame, open_port, serve
 
+DATA = os.path.join(os.path.dirname(os.path.abspath(__file__)), "driver.json")
+
 # The A3 01 payload as command() reads it, and the two writes that set its fields (set_para,
 # set_ratio in FormMain.3.cs).
 INFO = [("ratio", 2), ("dimtype", 1), ("mask", 1), ("model", 2), ("gtin", 6), ("vout", 2),
@@ -92,7 +94,7 @@ class Driver:
 
 def main():
     ap = argparse.ArgumentParser()
-    ap.add_argument("--data", default=os.path.join(os.path.dirname(os.path.abspath(__file__)), "driver.json"))
+    ap.add_argument("--data", default=DATA)
     ap.add_argument("--registry")
     ap.add_argument("--timeout", type=float, default=600)
     ap.add_argument("--boot")

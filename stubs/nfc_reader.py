@@ -23,15 +23,16 @@ With several TAG files the first lies on the reader; each SIGUSR1 takes it off a
 one on (after the last, none: inventory answers no uid). Tag i has the uid --uid + i.
 
 The tag memory is the file TAG (written back after every block write, before the answer). A
-missing TAG is created: 512 bytes starting with an A3 01 frame (29-byte payload, bytes 4-5 model
-id, byte 16 driver version, from --model and --drv). With --registry DIR the pty is listed in
+missing TAG is created: 512 bytes starting with an A3 01 frame whose 29-byte payload is the first
+29 bytes of driver.py's, from its first values (driver.json), but for the model id (bytes 4-5,
+--model) and the driver version (byte 16, --drv). With --registry DIR the pty is listed in
 Mono's file registry under DIR (HKLM\\Hardware\\DeviceMap\\SerialComm, for MONO_REGISTRY_PATH).
 It prints the pty's path once ready and runs until --timeout seconds pass or its parent ends.
 
 Usage: nfc_reader.py TAG [TAG...] [--uid HEX16] [--registry DIR] [--timeout S] [--drv N]
                      [--model N] [--fw FILE] [--boot-id HEX] [--boot-version N]
 """
-import argparse, os, select, signal, time, tty
+import argparse, json, os, select, signal, time, tty
 from bootloader import Bootloader
 
 KEY = bytes.fromhex("00000000A55A4567")
@@ -62,10 +63,11 @@ class Tag:
     def __init__(self, path, uid, drv, model):
         self.path, self.uid = path, uid
         if not os.path.exists(path):
-            payload = bytearray(29)
-            payload[4:6] = model.to_bytes(2, "big")
-            payload[16] = drv
-            mem = frame(0xA3, 0x01, payload)
+            import driver  # here, as driver.py imports this file
+            with open(driver.DATA) as f:
+                first = driver.Driver(json.load(f))
+            first.info.update(model=model.to_bytes(2, "big"), fw=bytes([drv]))
+            mem = frame(0xA3, 0x01, first.read(0x01)[:29])
             self.save(mem + bytes(512 - len(mem)))
         with open(path, "rb") as f:
             self.mem = bytearray(f.read())
