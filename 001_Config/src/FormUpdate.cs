@@ -84,7 +84,7 @@ namespace Config
                 {
                     MessageBox.Show(MfRs.GetString( "new_ui_2"),MfRs.GetString( "new_ui_1"));
                     ExcuteCommand(s.md5 + ".exe");
-                    MyUtil.setVer(ver);
+                    MyUtil.setVer(s.ver);
                     return true;
                 }
                 else if (normalString.EndsWith(".zip"))
@@ -93,7 +93,7 @@ namespace Config
                     {
                         MessageBox.Show(MfRs.GetString( "new_ui_2"),MfRs.GetString( "new_ui_1"));
                         ExcuteCommand(s.md5 + "/setup.exe");
-                        MyUtil.setVer(ver);
+                        MyUtil.setVer(s.ver);
                         return true;
                     }
                 }

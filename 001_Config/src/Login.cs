@@ -32,10 +32,7 @@ namespace Config
 
         private void Click_Agree(object sender, EventArgs e)
         {
-            if (gpdr_agree.Checked)
-            {
-                button_Login.Enabled = true;
-            }
+            button_Login.Enabled = gpdr_agree.Checked;
         }
 
         private  void button_Login_Click(object sender, EventArgs e)

@@ -358,7 +358,7 @@ namespace Config
 				else
 					if (cmd2 == (byte)0x0d)
 				{
-					rc += 33;
+					rc += 63;
 				}
 				else
 					if (cmd2 == (byte)0x08)
@@ -368,7 +368,7 @@ namespace Config
 				else
 					if (cmd2 == (byte)0x09)
 				{
-					rc += 24;
+					rc += 29;
 				}
 				else
 					if (cmd2 == (byte)0x0a)
@@ -1283,8 +1283,8 @@ namespace Config
 			reg1 = 0x5aa5; 
 			len = val2buf(bufa, len, 2, reg1);
 			set_cmd(0xa0, 0x11, len, bufa, buf, out len, out byte send_max, portDali.portNo);  //AD
-			// The start offset passed is len, which set_cmd has set to 0.
-			portDali.Write(buf, len, send_max);
+			// The start offset passed is len, which set_cmd has set to 0; the port byte is not sent.
+			portDali.Write(buf, len, send_max - 1);
 			Thread.Sleep(100);
 			int num = portDali.Read(bufrd, 0, 8);
 			Thread.Sleep(100);
@@ -1384,8 +1384,8 @@ namespace Config
 
 		/// <summary>
 		/// If the model lacks this measurement, power is computed from the displayed voltage and
-		/// current. For example, 24 V and 1500 gives 24 * 1500 / 1000 = 36. Convert.ToInt16 throws
-		/// on text that is not an integer, such as the formatted "  24.0".
+		/// current. For example, 24 V and 1500 gives 24 * 1500 / 1000 = 36; the texts are formatted
+		/// with a decimal, such as "  24.0".
 		/// </summary>
 		private void setOutP(uint p)
 		{
@@ -1396,9 +1396,9 @@ namespace Config
 			}
 			else
 			{
-				int tv = Convert.ToInt16(this.outVolts.Text);
-				int ti = Convert.ToInt16(this.outCurrent.Text);
-				int tp = tv * ti / 1000;
+				double tv = MyUtil.ToDouble(this.outVolts.Text);
+				double ti = MyUtil.ToDouble(this.outCurrent.Text);
+				int tp = (int)(tv * ti / 1000);
 				this.Pout.Text = Convert.ToString(tp);
 			}
 		}
@@ -1826,6 +1826,11 @@ namespace Config
 							fout_current /= 10.0f;
 							current = current + "_" + string.Format("{0,6:F1}", (fout_current));
 						}
+						setOutC(current);
+					}
+					else
+					{
+						setOutV(vol);
 						setOutC(current);
 					}
 

@@ -79,6 +79,7 @@ namespace Config
 
 		internal void CloseDev()
 		{
+			this.timer1.Enabled = false;
 			try
 			{
 				this.serialPort1.Close();
@@ -262,6 +263,7 @@ namespace Config
 						ret = true;
 					}
 				}
+				key.Close();
 			}
 			return ret;
 		}
@@ -399,7 +401,7 @@ namespace Config
 				if (null == this.sReader) Check_dev(this.portName);
 				string tmp = "Fw V";
 				string str = this.sReader.Substring(this.sReader.IndexOf(tmp) + tmp.Length);
-				ret = (int)(Convert.ToDecimal(str) * 10);
+				ret = (int)(Convert.ToDecimal(str, System.Globalization.CultureInfo.InvariantCulture) * 10);
 			}
 			catch (Exception ex) { this.outdbi(ex.Message); }
 			return ret;

@@ -649,9 +649,8 @@ namespace Config
                     mayTry(bret, 10);
                     if (bret)
                     {
-                        // A successful resend counts the last chunk as written, using the size
-                        // kept in m_wlen.
-                        m_EndAddr = m_EndAddr + m_wlen;
+                        // After a successful resend the failed chunk is sent again from the same
+                        // address.
                         dlfwSta = DlfwSta.STA_TX_NEXT_APROM;
                     }
                     else

@@ -128,7 +128,7 @@ namespace Config
             {
                 vx = "#include \t\"Common.h\"\n";
                 vx += "/* " + msg + "*/\n";
-                vx += "const UINT16 " + vn + "[]={n \t \t ";
+                vx += "const UINT16 " + vn + "[]={\n \t \t ";
                 for (i = 0; i < len; i++)
                 {
                     vw = (UInt16)dx[i];

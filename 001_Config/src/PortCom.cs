@@ -351,6 +351,7 @@ namespace Config
 						ret = true;
 					}
 				}
+				key.Close();
 			}
 			return ret;
 		}

@@ -238,9 +238,8 @@ namespace Config
 				errCode = getErrCode("nfc_rd", blockInfo.result);
 				if (errCode == 0)
 				{
-					// Copies 4 bytes per requested block whatever cmd2 is, so the caller must size
-					// rxbuf for offset plus blockNum times 4.
-					datalen = (int)blockInfo.num * 4;
+					// Copies the requested blocks, 4 bytes each with cmd2 3 and one byte otherwise.
+					datalen = (int)(blockInfo.num * getblocksize(cmd2));
 					for (i = 0; i < datalen; i++)
 					{
 						rxbuf[i + offset] = blockInfo.block[i];
@@ -898,9 +897,8 @@ namespace Config
 									inf.sta = enum_state.sta_wrnok;
 									if (bAutoSet)
 									{
-										// Removing the item while i keeps counting up skips the
-										// next tag in this pass.
-										lnfc.RemoveAt(i);
+										// i steps back so the next tag is not skipped.
+										lnfc.RemoveAt(i--);
 									}
 								}
 								else
@@ -909,7 +907,7 @@ namespace Config
 									inf.sta = enum_state.sta_wrok;
 									if (bAutoSet)
 									{
-										lnfc.RemoveAt(i);
+										lnfc.RemoveAt(i--);
 									}
 									total++;
 								}
@@ -919,7 +917,7 @@ namespace Config
 								inf.sta = enum_state.sta_wrnok;
 								if (bAutoSet)
 								{
-									lnfc.RemoveAt(i);
+									lnfc.RemoveAt(i--);
 								}
 							}
 						}

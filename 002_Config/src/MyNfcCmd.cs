@@ -137,6 +137,7 @@ namespace Config
                 if (s != null)
                 {
                     cfglen = s.Read(cbuf, 0, cbuf.Length);
+                    s.Close();
                     if (cfglen == 0)
                     {
                         nret = (int)enum_code.ER_CFG_DATA;
@@ -247,20 +248,21 @@ namespace Config
             bopen = (nfc_cnt == (int)enum_code.ER_NONE);
             if (nfc_cnt > 0)
             {
-                nport -= nfc_cnt;
+                // initPorts counts every port so far; istart of them were already subtracted.
+                nport -= nfc_cnt - istart;
                 bopen = (0 == nport);
                 if (bopen)
                 {
                     return (int)enum_code.ER_NONE;
                 }
-                istart += nfc_cnt;
+                istart = nfc_cnt;
             }
 
             nfc_cnt = initPorts(MyStr.hfrPortKey, istart);
             bopen = (nfc_cnt == (int)enum_code.ER_NONE);
             if (nfc_cnt > 0)
             {
-                nport -= nfc_cnt;
+                nport -= nfc_cnt - istart;
                 bopen = (nport != nsave_cnt);
                 if (bopen)
                 {

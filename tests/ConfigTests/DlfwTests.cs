@@ -77,13 +77,16 @@ namespace ConfigTests
         }
 
         [Theory]
-        [InlineData("", true)]
-        [InlineData("--boot-id A55A0104", false)]
-        public void ReaderFirmwareIsWrittenThroughItsBootloader(string boot, bool ok)
+        [InlineData("", true, "en-US")]
+        [InlineData("", true, "de-DE")]
+        [InlineData("--boot-id A55A0104", false, "en-US")]
+        public void ReaderFirmwareIsWrittenThroughItsBootloader(string boot, bool ok, string culture)
         {
             // The reader (Fw V1.2, hwid f103_10: bootloader 0x10) is found, rebooted into its
-            // bootloader and given the server's 1.3.
+            // bootloader and given the server's 1.3, also where a comma is the decimal separator.
             string tag = Path.Combine(dir, "tag"), image = tag + ".fw";
+            System.Globalization.CultureInfo was = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
             using (new StandIn("nfcboot", "nfc_reader.py", tag + " --timeout 60 " + boot))
             {
                 G.FormMain fm = GuiTests.Open(Jobs | (1UL << 29));
@@ -100,6 +103,7 @@ namespace ConfigTests
                 finally
                 {
                     fm.Close();
+                    Thread.CurrentThread.CurrentCulture = was;
                 }
             }
         }
@@ -156,6 +160,32 @@ namespace ConfigTests
                 Assert.False(Call(dl, "ReadVersion", ver));
                 dl.init(sp, new uint[4], G.DlfwType.DLFW_READER);
                 Assert.True(Call(dl, "ReadVersion", ver));
+            }
+        }
+
+        [Fact]
+        public void AChunkThatFailsIsSentAgainAfterTheResend()
+        {
+            using (PtyPeer dev = new PtyPeer())
+            using (SerialPort sp = new SerialPort(dev.Path, 4800))
+            {
+                // A reader's update past its first 48-byte chunk; the next chunk's reply is wrong.
+                G.MyDlfw dl = new G.MyDlfw(sp, new uint[4], G.DlfwType.DLFW_READER);
+                typeof(G.MyDlfw).GetField("dlfwSta", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dl, G.DlfwSta.STA_TX_NEXT_APROM);
+                typeof(G.MyDlfw).GetField("m_EndAddr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dl, 48u);
+                bool fail = true;
+                dev.Reply = q =>
+                {
+                    byte[] a = Reply(q, Index(q) + 1, false);
+                    if (q[3] == 0xA7 && fail) { fail = false; a[0]++; }
+                    return a;
+                };
+                for (int i = 0; i < 10 && dl.Dlfw(Enumerable.Range(0, 160).Select(b => (byte)b).ToArray(), 0); i++) { }
+                Assert.Equal(G.DlfwSta.STA_OK, GuiTests.Get<G.DlfwSta>(dl, "dlfwSta"));
+                // Bytes 48-103 twice, around the resend, then 104-159.
+                List<byte[]> data = dev.Requests.Where(q => q[3] == 0xA7).Select(q => q.Skip(8).ToArray()).ToList();
+                Assert.Equal(new[] { 48, 48, 104 }, data.Select(d => (int)d[0]));
+                Assert.Equal(0xFF, dev.Requests[1][3]);
             }
         }
 

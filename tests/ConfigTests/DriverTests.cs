@@ -467,6 +467,14 @@ namespace ConfigTests
             Assert.Equal("120", cmd.dimVal.Text);
             Assert.Equal(0x350B, cmd.command(Reply(0x36, 0x0B, 1, 2, 0, 0, 0, 0, 0, 9), 0, 0));
             Assert.Equal("258-0000000000000009", cmd.jzinfoB.Text);
+            // A model that does not measure power shows the shown volts times the current.
+            cmd.drv_xh = new ComboBox();
+            cmd.lmodel = new ArrayList { new G.Models() };
+            cmd.outVolts = new TextBox { Text = "  24.0" };
+            cmd.outCurrent = new TextBox { Text = "1500.0" };
+            cmd.Pout = new TextBox();
+            Assert.Equal(0x3A06, cmd.command(Reply(0x3B, 0x06, 0, 60), 0, 0));
+            Assert.Equal("36", cmd.Pout.Text);
             // A table is taken only whole: 10 words (Vout), exactly 10 words and the power (Pin).
             cmd.command(Reply(0xA3, 0x02, new byte[18]), 0, 0);
             Assert.Equal("x", ((TextBox)cmd.lkvo[0]).Text);

@@ -44,6 +44,14 @@ namespace ConfigTests
         }
 
         [Fact]
+        public void ResistanceTableIsWrittenAsACArray()
+        {
+            string f = Path.GetTempFileName();
+            new MyRT().create_file(f, "rt", new double[] { 12500.4, 2 }, 2, "unit:8");
+            Assert.StartsWith("#include \t\"Common.h\"\n/* unit:8*/\nconst UINT16 rt[]={\n \t \t \t12500,\t2,\n};", File.ReadAllText(f));
+        }
+
+        [Fact]
         public void TextsConvertWithZeroForWhatIsNoNumber()
         {
             Assert.Equal(1200, MyUtil.ToUInt16("1200"));

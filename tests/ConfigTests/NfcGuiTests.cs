@@ -154,6 +154,13 @@ namespace ConfigTests
                     GuiTests.Get<ComboBox>(fm, "dimCurve").SelectedIndex = 0;
                     GuiTests.Click(GuiTests.Get<Button>(fm, "button_set_p"));
                     Assert.True(StandIn.Until(() => Model(File.ReadAllBytes(tag)) == 260, 10));
+
+                    // Closed by hand, the reader's port stays closed until it is connected again.
+                    System.IO.Ports.SerialPort sp = GuiTests.Get<System.IO.Ports.SerialPort>(GuiTests.Get<object>(GuiTests.Get<object>(Port(fm), "iNfc"), "iCom"), "serialPort1");
+                    GuiTests.Click(GuiTests.Get<Button>(fm, "button_connect"));
+                    Assert.False(StandIn.Until(() => sp.IsOpen, 2));
+                    GuiTests.Click(GuiTests.Get<Button>(fm, "button_connect"));
+                    Assert.True(sp.IsOpen);
                 }
                 finally
                 {

@@ -143,6 +143,7 @@ namespace ConfigTests
                 Assert.Contains(new System.Resources.ResourceManager(typeof(FormUpdate)).GetString("new_ui_2"), texts);
                 string md5 = MyUtil.getMySW("NEW_win_en_US", 1).md5;
                 Assert.True(File.Exists(Path.Combine(server.Data, md5, "setup.exe")));
+                Assert.Equal(67, MyUtil.getVer());
 
                 fu = new FormUpdate("BRIVOVIK_win_en_US", "win_en_US");
                 Assert.Empty(VendorServer.Dialogs(() => Application.Run(fu)));
