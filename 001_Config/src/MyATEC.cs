@@ -17,10 +17,16 @@ namespace Config
             IPAddress ipAddress = IPAddress.Parse(host);
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             SocketConnection SocketConnectionWrapper = new SocketConnection(socket);
-            SocketConnectionWrapper.Connect(ipAddress, port);
-            SocketConnectionWrapper.Send(sendStr);
-            Thread.Sleep(100); // wait for 100ms
-            SocketConnectionWrapper.Dispose();
+            try
+            {
+                SocketConnectionWrapper.Connect(ipAddress, port);
+                SocketConnectionWrapper.Send(sendStr);
+                Thread.Sleep(100); // wait for 100ms
+            }
+            finally
+            {
+                SocketConnectionWrapper.Dispose();
+            }
         }
     }
 

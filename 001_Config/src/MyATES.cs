@@ -65,11 +65,15 @@ namespace Config
             int md = 0;
             if (lrx.Count > 0)
             {
-                string str = lrx[0];
+                string str;
+                lock (lrx)
+                {
+                    str = lrx[0];
+                    lrx.RemoveAt(0);
+                }
                 try
                 {
                     md = parseCmd(str, ref para);
-                    lrx.RemoveAt(0);
                 }
                 catch (Exception)
                 {
@@ -129,9 +133,13 @@ namespace Config
                     SocketConnection test = new SocketConnection(needsHandling);
                     test.ReceiveData();
                     System.Threading.Thread.Sleep(100);
+                    test.Dispose();
                     string revStr = Encoding.UTF8.GetString(test.msgBuffer);
                     revStr = revStr.Replace("\0", "");
-                    lrx.Add(revStr);
+                    lock (lrx)
+                    {
+                        lrx.Add(revStr);
+                    }
                 }
             }
             catch (SocketException socketEx)

@@ -390,6 +390,9 @@ namespace ConfigTests
                 try
                 {
                     Assert.Contains(Rs.GetString("str:ATES_init_OK"), Log(fm));
+                    // A message that does not parse (no value) is dropped; the next ones are answered.
+                    using (TcpClient c = new TcpClient("127.0.0.1", 6000))
+                        c.GetStream().Write(Encoding.UTF8.GetBytes("0,adjIm,,"), 0, 9);
                     // Maximum and minimum current of the model at the driver's ratios, version, mode.
                     Assert.Equal("0,readPara,1260,112,4.0,0,", ask("0,readPara,"));
                     Assert.Equal("0,setPara,OK,", ask("0,setPara,"));
