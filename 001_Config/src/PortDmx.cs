@@ -192,10 +192,10 @@ namespace Config
             rlen = MyRdm.msg2rdm(cc, pid, duid, rdm_buf, buf, offset, len);
             wlen = MyRdm.msg2widget(label, wd_buf, rdm_buf, 0, rlen);
             tlen = iHid.write(wd_buf, 0, wlen);
-            // The caller's payload length is returned, not the frame length, and only when the
-            // whole frame was written; otherwise 0 is returned.
+            // The frame length (payload length plus 33) is returned when the whole frame was
+            // written; otherwise 0 is returned.
             if (tlen == wlen)
-                return len;
+                return wlen;
             return 0;
         }
         public int Read(byte[] buf, int offset, int len, int tms)
@@ -217,7 +217,8 @@ namespace Config
             if(!hasDriver())
                 return 0;
             tlen = iHid.read(wd_buf, 0, wlen, tms);
-            MyRdm.checkWidget(ref label, wd_buf, 0, tlen);
+            if (!MyRdm.checkWidget(ref label, wd_buf, 0, tlen))
+                return 0;
             i = MyUtil.buf2val(wd_buf, 2, 2, out u);
             // The copy is clamped to both the caller's length and what remains in the widget
             // buffer after the header.
@@ -549,9 +550,9 @@ namespace Config
 
             ret = Write(rdmcc, rdmpid, rdmDuid, msgLabel,
                     dtxbuf, 0, nlen);
-            // A successful Write returns the payload length plus 33. Any other value is reported
-            // as success, so callers get true only when the frame was not fully written.
-            if (ret != (nlen + 33))
+            // A successful Write returns the payload length plus 33; only that is reported as
+            // success.
+            if (ret == (nlen + 33))
             {
                 return true;
             }
@@ -569,7 +570,7 @@ namespace Config
 
             ret = Write(rdmcc, rdmpid, rdmDuid, msgLabel,
                     dtxbuf, 0, 0);
-            if (ret != (nlen + 33))
+            if (ret == (nlen + 33))
             {
                 return true;
             }
@@ -585,7 +586,7 @@ namespace Config
             byte rdmcc = MyRdm.RC_DISCOVERY_COMMAND;
             ushort rdmpid = MyRdm.E120_DISC_UN_MUTE;
             ret = Write(rdmcc, rdmpid, duid, msgLabel, dtxbuf, 0, 0);
-            bret = (ret != (nlen + 33)) ? true : false;
+            bret = (ret == (nlen + 33)) ? true : false;
 
             return bret;
         }
@@ -600,7 +601,7 @@ namespace Config
             ushort rdmpid = MyRdm.E120_SOFTWARE_VERSION_LABEL;
 
             ret = Write(rdmcc, rdmpid, uid, msgLabel, dtxbuf, 0, 0);
-            bret = (ret != (nlen + 33)) ? true : false;
+            bret = (ret == (nlen + 33)) ? true : false;
 
             return bret;
         }
@@ -713,6 +714,7 @@ namespace Config
             }
             // From here on, timer ticks run discovery instead of polling the device.
             bReqFindDrv = true;
+            bfinddrv = false;
             return bret;
         }
         private void ParseDiscovery(byte[] msg, int msg_len)
@@ -776,9 +778,9 @@ namespace Config
                 {
                     if (0xAA != msg[i])
                         continue;
-                    // At least 16 bytes from the marker are needed to reach the last checksum byte
-                    // at marker+16; a shorter tail is dropped instead of read past the end.
-                    if ((msg_len - i) < 16)
+                    // At least 17 bytes from the marker on are needed to reach the last checksum
+                    // byte at marker+16; a shorter tail is dropped instead of read past the end.
+                    if ((msg_len - i) < 17)
                         break;
 
                     // Each value byte arrives as a pair of bytes whose AND gives the value, so the
@@ -839,9 +841,11 @@ namespace Config
                     rdm_start_search();
                     break;
                 case app_timer_mode.TIMER_DISCOVERY_CONTINU:
-                    rdm_read_disAck();
                     this.timer1.Enabled = false;
-                    rdm_set_new_range(retry_same);
+                    rdm_read_disAck();
+                    // A reply that started the next search or ended discovery has stepped already.
+                    if (rdm_discovery_busy && !this.timer1.Enabled)
+                        rdm_set_new_range(retry_same);
                     break;
             }
         }
