@@ -312,6 +312,8 @@ namespace Config
             Block.addr = no/4;
             iCmd.buf2val(txbuf, 14, 1, out no);
             Block.num = no/4;
+            if (Block.num * 4 > Block.block.Length)
+                return 0;
 
             rslt = rdUserBlock(puid, ref Block);
 
@@ -371,6 +373,7 @@ namespace Config
             catch (Exception e)
             {
                 outdbi(e.Message);
+                ret = 0;
             }
 
             return ret;
@@ -401,6 +404,8 @@ namespace Config
             len -= 10;
             Block.addr = no/4;
             Block.num = (uint)(len / 4);
+            if (len > Block.block.Length)
+                return 0;
             MyUtil.buf2buf(Block.block, 0, txbuf, 14, len);
 
             rslt = wrUserBlock(puid, Block);
