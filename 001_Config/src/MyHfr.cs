@@ -329,6 +329,8 @@ namespace Config
 
             iCmd.buf2val(txbuf, 14, 1, out no);
             Block.num = no / 4;
+            if (Block.num * 4 > Block.block.Length)
+                return 0;
 
             rslt = hfReaderDll.iso15693ReadBlock(handle, srcAddr, targetAddr, puid, ref Block, data, secData);
 
@@ -376,6 +378,8 @@ namespace Config
             len -= 10;
             Block.addr = no / 4;
             Block.num = (uint)(len / 4);
+            if (len > Block.block.Length)
+                return 0;
             MyUtil.buf2buf(Block.block, 0, txbuf, 14, len);
 
             rslt = hfReaderDll.iso15693WriteBlock(handle, srcAddr, targetAddr, puid, ref Block, data, secData);
