@@ -101,7 +101,7 @@ namespace Config
             foreach (MyPort my in lport)
             {
                 vname = my.name;
-                if (vname.EndsWith(portid))
+                if (vname.TrimEnd("0123456789".ToCharArray()) + portid == vname)
                 {
                     comboBox1.Text = vname;
                 }

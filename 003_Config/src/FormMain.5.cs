@@ -180,7 +180,7 @@ namespace Config
 
         private void tb_life_TextChanged(object sender, System.EventArgs e)
         {
-            byte val = System.Convert.ToByte(tb_life.Text);
+            byte val = (byte)MyUtil.ToInt(tb_life.Text);
             val = (byte)(val | 0x100);
         }
 
@@ -488,7 +488,8 @@ namespace Config
 
         private void bt_eraseData_Click(object sender, System.EventArgs e)
         {
-            int id = System.Convert.ToInt32(tb_testdata.Text);
+            int id;
+            if (!int.TryParse(tb_testdata.Text, out id)) return;
             iCmd.set_reset_data(id, getPortNo());
         }
         /// <summary>
@@ -887,6 +888,10 @@ namespace Config
         }
         private void bt_savecfg_Click(object sender, System.EventArgs e)
         {
+            if (drv_xh.SelectedIndex == -1)
+            {
+                return;
+            }
             string fileName = MyUtil.getdatadir() + drv_xh.Items[drv_xh.SelectedIndex] + ".cfg";
             System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             saveFileDialog.InitialDirectory = MyUtil.getdatadir();

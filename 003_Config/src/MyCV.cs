@@ -357,8 +357,8 @@ namespace Config
             // Zero current would divide by zero, so uomax is used instead. The voltage is kept
             // between uomin and the power-limited voltage.
             int rmin_ref = (io == 0) ? this.md.uomax : this.md.por * 1000 / io;
-            // iomin of 0, for example when maxRio1 is 0, throws DivideByZeroException.
-            int uo = this.md.por * 1000 / iomin;
+            // iomin of 0, for example when maxRio1 is 0, takes uomax as well.
+            int uo = (iomin == 0) ? this.md.uomax : this.md.por * 1000 / iomin;
             if (uo > this.md.uomax) { uo = this.md.uomax; }
             if (rmin_ref > uo) { rmin_ref = uo; }
             if (rmin_ref < this.md.uomin && rmin_ref > 0) { rmin_ref = this.md.uomin; }
@@ -475,7 +475,7 @@ namespace Config
             {
                 int maxio = this.md.iomax;
                 int iomin = (int)(maxio * maxRio1.Value / 1000);
-                int vomin = (int)(this.maxPo1.Value * 1000 / iomin);
+                int vomin = (iomin == 0) ? 0 : (int)(this.maxPo1.Value * 1000 / iomin);
                 // Integer division. For example por 40, vomin 50, maxio 1000 gives 4000000 / 50 /
                 // 1000 = 80.
                 double maxi = ((vomin == 0) || (maxio == 0)) ? 100 : this.md.por * 100000 / vomin / maxio;
@@ -504,6 +504,7 @@ namespace Config
 
         internal string getFWver()
         {
+            if (this.md == null) return "";
             // ver is stored as tenths, so 23 is shown as "2.3".
             var res = Convert.ToString(this.md.ver / 10) + "." + Convert.ToString(this.md.ver % 10);
             return res;

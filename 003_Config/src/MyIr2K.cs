@@ -120,17 +120,19 @@ namespace Config
                 // initialiser.
                 if (ttx >= iout[i] && ttx < iout[i + 1])
                 {
-                    // Equal neighbouring iout values make this a division by zero.
                     xdrt = pref[i] + (pref[i + 1] - pref[i]) * (ttx - iout[i]) / (iout[i + 1] - iout[i]);
                     return xdrt;
                 }
                 else if (ttx <= iout[i] && i == 0)
                 {
+                    // Equal neighbouring currents (check_iout allows them) give the reference itself.
+                    if (iout[i + 1] == iout[i]) return pref[i];
                     xdrt = pref[i] + (pref[i + 1] - pref[i]) * (ttx - iout[i]) / (iout[i + 1] - iout[i]);
                     return xdrt;
                 }
                 else if (ttx >= iout[i] && i == 10)
                 {
+                    if (iout[i] == iout[i - 1]) return pref[i];
                     xdrt = pref[i] + (pref[i] - pref[i - 1]) * (ttx - iout[i]) / (iout[i] - iout[i - 1]);
                     return xdrt;
                 }
@@ -197,7 +199,7 @@ namespace Config
             {
                 if (iver.highVerDrv(0x11))
                 {
-                    this.setIr2K(port, null, ref offset);
+                    this.setIr2K(port, buf, ref offset);
                 }
             }
         }

@@ -79,9 +79,9 @@ namespace Config
 
         public void bq()
         {
-            uint refvo = 0;
-            uint u = 10000;
-            // refvo starts at 0, so the unsigned subtraction wraps to a large value.
+            int refvo = 0;
+            int u = 10000;
+            // refvo starts at 0, so the difference is negative, i is too and no entry changes.
             refvo -= (u * 25 / 100);
             int i = (int)((refvo * 10 / u));
             if ((i * u / 10) == refvo)

@@ -96,9 +96,9 @@ namespace Config
         #region 补偿模式
         public void bq()
         {
-            uint initio = 0;
-            uint max = MyUtil.ToUInt16(iCV.getMaxIo());
-            // initio is unsigned, so subtracting from 0 wraps around to a very large value.
+            int initio = 0;
+            int max = MyUtil.ToUInt16(iCV.getMaxIo());
+            // With initio at 0 the difference is negative, so pos is too and no entry changes.
             initio -= max * 25 / 100;
             int pos = (int)(initio * 10 / max);
             // If initio falls exactly on a tenth boundary, it is counted as belonging to the

@@ -110,13 +110,13 @@ namespace Config
                 // A target below the first point is extrapolated along the first segment.
                 if (temp <= pfw[i] && i == 0)
                 {
-                    temp1 = por[i] + (por[i + 1] - por[i]) * (temp - pfw[i]) / (pfw[i + 1] - pfw[i]);
+                    temp1 = (pfw[i + 1] == pfw[i]) ? por[i] : por[i] + (por[i + 1] - por[i]) * (temp - pfw[i]) / (pfw[i + 1] - pfw[i]);
                     break;
                 }
                 if (temp >= pfw[i] && i == 9)
                 {
                     // A target above the last point is extrapolated along the last segment.
-                    temp1 = por[i] + (por[i] - por[i - 1]) * (temp - pfw[i]) / (pfw[i] - pfw[i - 1]);
+                    temp1 = (pfw[i] == pfw[i - 1]) ? por[i] : por[i] + (por[i] - por[i - 1]) * (temp - pfw[i]) / (pfw[i] - pfw[i - 1]);
                     break;
                 }
             }
@@ -160,9 +160,7 @@ namespace Config
 
             if (!iCV.hasIoM()) return;
 
-            // A null buffer is passed on to writeCmd, so this call relies on writeCmd accepting
-            // null.
-            setPo2K(port, null, ref offset);
+            setPo2K(port, buf, ref offset);
         }
 
         #endregion

@@ -107,13 +107,13 @@ namespace Config
                 // A target below the first point is extrapolated along the first segment.
                 if (temp <= piw[i] && i == 0)
                 {
-                    temp1 = por[i] + (por[i + 1] - por[i]) * (temp - piw[i]) / (piw[i + 1] - piw[i]);
+                    temp1 = (piw[i + 1] == piw[i]) ? por[i] : por[i] + (por[i + 1] - por[i]) * (temp - piw[i]) / (piw[i + 1] - piw[i]);
                     break;
                 }
                 if (temp >= piw[i] && i == 9)
                 {
                     // A target above the last point is extrapolated along the last segment.
-                    temp1 = por[i] + (por[i] - por[i - 1]) * (temp - piw[i]) / (piw[i] - piw[i - 1]);
+                    temp1 = (piw[i] == piw[i - 1]) ? por[i] : por[i] + (por[i] - por[i - 1]) * (temp - piw[i]) / (piw[i] - piw[i - 1]);
                     break;
                 }
             }
@@ -157,8 +157,7 @@ namespace Config
 
             if (!iCV.hasIoM()) return;
 
-            // A null buffer is passed on to writeCmd.
-            setPo2K(port, null, ref offset);
+            setPo2K(port, buf, ref offset);
         }
 
         #endregion

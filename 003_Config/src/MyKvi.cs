@@ -89,9 +89,9 @@ namespace Config
         #region 补偿模式
         public void bq()
         {
-            uint initio = 0;
-            uint max = 366666;
-            // Unsigned subtraction from 0 wraps around to a large value.
+            int initio = 0;
+            int max = 366666;
+            // With initio at 0 the difference is negative, so pos is too and no entry changes.
             initio -= max * 25 / 100;
             int pos = (int)(initio * 10 / max);
             if (pos * max / 10 == initio) pos--;

@@ -89,10 +89,10 @@ namespace Config
         /// </summary>
         public void bq()
         {
-            // Minimum ×1000; if min·1000 is below 25 % of max, the unsigned subtraction wraps
-            // around.
-            uint initio = MyUtil.ToUInt16(iCV.getMinVo()) * 1000u ;
-            uint max = MyUtil.ToUInt16(iCV.getMaxVo())*1000u;
+            // Minimum ×1000; if min·1000 is below 25 % of max, the difference is negative and no
+            // entry changes.
+            int initio = MyUtil.ToUInt16(iCV.getMinVo()) * 1000 ;
+            int max = MyUtil.ToUInt16(iCV.getMaxVo())*1000;
             initio -= max * 25 / 100;
             // Finds the tenth segment that holds min minus 25 % of max; with min 30 and max 48,
             // initio is 18000 and pos is 3.

@@ -192,7 +192,7 @@ namespace Config
                     // 600-minute schedule gives 250.
                     if (tp2 >= tp1)
                     {
-                        x = (ptm * tp) / tp2;
+                        x = (decimal)(ptm * tp) / tp2;
                         ptm = (Int32)(Math.Round(x, 0, MidpointRounding.AwayFromZero));
                     }
                     dt = dt0.AddMinutes(ptm);
@@ -439,7 +439,7 @@ namespace Config
             getdtx(out dt6l, 6);
             getdtx(out dt7l, 7);
             // Midnight takes point 1's seconds field.
-            dtmn = midnight.Value.AddSeconds(dt1l.Second);
+            dtmn = midnight.Value.AddSeconds(dt1l.Second - midnight.Value.Second);
             double dday = getday(dt, dt1l);
             dt2l = dt2l.AddDays(dday);
             dt3l = dt3l.AddDays(dday);

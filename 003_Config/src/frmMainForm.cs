@@ -572,10 +572,9 @@ namespace Config
 				{
 					hmin = ((useHours > 24) ? (useHours - 24) : 0);
 				}
-				// With useHours under 24 this reads tll[useHours], one more sample than elapsed
-				// hours. tll needs at least min(useHours, 23) + 1 entries. Example: useHours 5
-				// gives x = -1..4 from tll[5]..tll[0].
-				int startIndex = (useHours < 24) ? useHours : 23;
+				// With useHours under 24 one sample per elapsed hour is read. Example: useHours 5
+				// gives x = 0..4 from tll[4]..tll[0].
+				int startIndex = (useHours < 24) ? useHours - 1 : 23;
 				for (hourIndex = startIndex; hourIndex >= 0; hourIndex--)
 				{
 					this.hul_otp[count] = useHours - hourIndex - 1;
@@ -811,9 +810,8 @@ namespace Config
 				{
 					hmin = ((useHours > 24) ? (useHours - 24) : 0);
 				}
-				// Reads tld[useHours] when useHours is under 24, so tld must cover index
-				// min(useHours, 23).
-				int startIndex = (useHours < 24) ? useHours : 23;
+				// Reads tld[useHours - 1] down to tld[0] when useHours is under 24.
+				int startIndex = (useHours < 24) ? useHours - 1 : 23;
 				for (hourIndex = startIndex; hourIndex >= 0; hourIndex--)
 				{
 					this.hud_otp[count] = useHours - hourIndex - 1;

@@ -214,16 +214,22 @@ namespace ConfigTests
         [Fact]
         public void SavedCfgLoadsBackAndConfigCmdWritesIt()
         {
-            using (new Driver())
+            using (Driver drv = new Driver())
             {
-                G.FormMain fm = Connected(Jobs);
+                // With the current test points (28).
+                G.FormMain fm = Connected(Jobs | 1UL << 28);
                 string cfg = G.MyUtil.getdatadir() + "LD60-1400.cfg";
                 File.Delete(cfg);
                 try
                 {
+                    int taken = drv.Rx.Length;
                     VendorServer.Dialogs(() => Press(fm, "bt_savecfg"), f => FileDialog(f, null));
                     byte[] saved = File.ReadAllBytes(cfg);
                     Assert.Equal(new byte[] { 0x40, 1, 3, 0 }, saved.Skip(1).Take(4)); // driver 4.0, model 259, port 0
+                    // Current test points, Pin and PF tables go into the file, not to the driver.
+                    foreach (byte c2 in new byte[] { 0x14, 0x19, 0x1A })
+                        Assert.Contains(Enumerable.Range(8, saved.Length - 10), k => saved[k] == 0x3A && saved[k + 1] == 0xA0 && saved[k + 2] == c2);
+                    Assert.Equal(taken, drv.Rx.Length);
                     Get<NumericUpDown>(fm, "rmin").Value = 20;
                     Get<ComboBox>(fm, "dimtype").SelectedItem = Rs.GetString("AstroDim");
                     VendorServer.Dialogs(() => Press(fm, "bt_readcfg"), f => FileDialog(f, cfg));
@@ -307,7 +313,7 @@ namespace ConfigTests
         {
             using (Driver drv = new Driver())
             {
-                G.FormMain fm = Connected(Jobs);
+                G.FormMain fm = Connected(Jobs | 1UL << 28);
                 try
                 {
                     Step(fm, () => { Press(fm, "bt_jiaou_read"); Press(fm, "bt_jiaoIr_read"); Press(fm, "bt_jiao10V_read"); Press(fm, "bt_adjVinRead"); Press(fm, "kpi_read"); Press(fm, "kpf_read"); }, 0xA202, 0xA203, 0xA207, 0xA21B, 0xA219, 0xA21A);
@@ -324,7 +330,25 @@ namespace ConfigTests
                     Step(fm, () => Press(fm, "bt_jiaou_set"), 0xA002);
                     Step(fm, () => Press(fm, "bt_jiaou_read"), 0xA202);
                     Assert.Equal("1111", Texts(fm, "lkvo")[9]);
+                    Step(fm, () => Press(fm, "bt_adjVinSet"), 0xA01B);
+                    // Equal last two points: the last power, as at the point of 80 %.
+                    string[] at = { "10", "20", "30", "40", "50", "60", "70", "80", "90", "90" }, po = { "8", "16", "24", "32", "40", "48", "56", "80", "80", "80" };
+                    for (int i = 0; i < 10; i++)
+                        foreach (string[] l in new[] { new[] { "lpi", "lpio" }, new[] { "lpf", "lpfo" } })
+                        {
+                            ((TextBox)Get<ArrayList>(fm, l[1])[i]).Text = po[i];
+                            ((TextBox)Get<ArrayList>(fm, l[0])[i]).Text = at[i];
+                        }
+                    Get<TextBox>(fm, "maxPi").Text = "100";
                     Step(fm, () => { Press(fm, "kpi_set"); Press(fm, "kpf_set"); }, 0xA019, 0xA01A);
+                    foreach (string k in new[] { "lkpi", "lkpf" })
+                        Assert.Equal(new[] { Texts(fm, k)[7], Texts(fm, k)[7] }, Texts(fm, k).Skip(8));
+                    // Current test points 5 % to 100 %, the last two equal: the last gets full PWM.
+                    string[] io = { "70", "140", "280", "420", "560", "700", "840", "980", "1120", "1400", "1400" };
+                    for (int i = 0; i < 11; i++)
+                        ((TextBox)Get<ArrayList>(fm, "lpr2i")[i]).Text = io[i];
+                    Step(fm, () => Press(fm, "bt_set_testa"), 0xA014);
+                    Assert.Equal("32768", Texts(fm, "lir2p")[10]);
                     // Temperature references: 25 °C at 100 kOhm.
                     Step(fm, () => { Press(fm, "button_read_jiao_t"); Press(fm, "button_read_jiao_t2"); }, 0xA204, 0xA206);
                     Assert.Equal(new[] { "25", "100000", "25", "100000" }, new[] { "jiao_tr", "jiao_rtr", "jiao_tr2", "jiao_rtr2" }.Select(n => Text(fm, n)));
@@ -336,6 +360,8 @@ namespace ConfigTests
                     Step(fm, () => Press(fm, "bt_moso"), 0xA010);
                     Step(fm, () => Press(fm, "button_read_p"), 0xA201);
                     Assert.Equal(Rs.GetString("bt_moso.Text"), Text(fm, "label_mode"));
+                    Get<TextBox>(fm, "tb_testdata").Text = "";
+                    Press(fm, "bt_eraseData");
                     Get<TextBox>(fm, "tb_testdata").Text = "3";
                     Step(fm, () => Press(fm, "bt_eraseData"), 0xA010);
                     Assert.Equal(new[] { "A0 10 A55A0040", "A0 10 A55A0003" }, drv.Rx.Where(f => f.StartsWith("A0 10")));

@@ -163,5 +163,48 @@ namespace ConfigTests
                 fm.Close();
             }
         }
+
+        [Fact]
+        public void ZeroRatiosATypedModelAndPortsOneAndEleven()
+        {
+            // Constant lumen (35), the power limit box (42).
+            G.FormMain fm = Open(Jobs | 1UL << 35 | 1UL << 42);
+            try
+            {
+                // Power limit with both ratios at 0: no current, the charts still draw.
+                TabControl tc = Get<TabControl>(fm, "tabControl1");
+                Get<ComboBox>(fm, "drv_xh").SelectedIndex = 1;
+                tc.SelectedTab = Get<TabPage>(fm, "tp_lac");
+                Get<CheckBox>(fm, "cb_adp").Checked = true;
+                Get<NumericUpDown>(fm, "rmin").Value = 0;
+                Get<NumericUpDown>(fm, "maxRioh1").Value = 0;
+                Assert.NotEmpty(Points(fm, "chart_lac"));
+                tc.SelectedTab = Get<TabPage>(fm, "tp_dimming");
+                Assert.NotEmpty(Points(fm, "chart_dim"));
+                // A key (WM_CHAR) typed into the model box leaves no model chosen: no file to save.
+                ComboBox drv_xh = Get<ComboBox>(fm, "drv_xh");
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(drv_xh, new object[] { Message.Create(drv_xh.Handle, 0x102, (IntPtr)'x', IntPtr.Zero) });
+                Assert.Equal(-1, drv_xh.SelectedIndex);
+                bool asked = false;
+                VendorServer.Dialogs(() => Click(Get<Button>(fm, "bt_savecfg")), f => { asked = true; f.Close(); });
+                Assert.False(asked);
+                // A reply from port 1 shows SP1, not SP11.
+                var lport = Get<System.Collections.Generic.List<G.MyPort>>(fm, "lport");
+                ComboBox ports = Get<ComboBox>(fm, "comboBox1");
+                foreach (string p in new[] { "SP1", "SP11" })
+                {
+                    lport.Add(new G.MyPort(p, true, true));
+                    ports.Items.Add(p);
+                }
+                ports.Text = "SP11";
+                Get<G.MyCmd>(fm, "iCmd").portNo = 1;
+                typeof(G.FormMain).GetMethod("updatePortName", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fm, null);
+                Assert.Equal("SP1", ports.Text);
+            }
+            finally
+            {
+                fm.Close();
+            }
+        }
     }
 }
