@@ -580,6 +580,7 @@ namespace Config
                         {
                             sInfo = MfRs.GetString("str:noNewFW");
                             this.showMsg(sInfo);
+                            nfc.CloseDev();
                             return;
                         }
                     }
@@ -769,6 +770,7 @@ namespace Config
                         this.comboBox1.Items.Add(str);
                     }
                 }
+                registryKey.Close();
             }
         }
         /// <summary>
